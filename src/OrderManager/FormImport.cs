@@ -1,0 +1,232 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using ellanix.lib.OrderFromXLS;
+using System.Data.SqlClient;
+using System.Text.RegularExpressions;
+using MySql.Data.MySqlClient;
+
+namespace ellanix.OrderManager
+{
+    public partial class FormImport : Form
+    {
+        string sourFile;
+        public static string userName;
+        public static string customerName;
+
+        public FormImport()
+        {
+            InitializeComponent();
+        }
+
+        private void FormImport_Load(object sender, EventArgs e)
+        {
+            labelState.Visible = false;
+
+            using (WeltaDexEntities ent = new WeltaDexEntities())
+            {
+                IEnumerable<user> userNames = from user x in ent.users.ToList() select x;
+                IEnumerable<customer> customerNames = from customer y in ent.customers.ToList() select y;
+                foreach (user x in userNames)
+                {
+                    DictUsers.Add(x.userNumber, x.userName);
+                    this.comboBoxUserName.Items.Add(x.userName);
+                }
+                foreach (customer y in customerNames)
+                {
+                    DictCustomers.Add(y.customerNumber, y.customerName);
+                    this.comboBoxCustormerName.Items.Add(y.customerName);
+                }
+            }
+        }
+
+        private void buttonOpenFile_Click(object sender, EventArgs e)
+        {
+            OpenFileDialog odFile = new OpenFileDialog();
+            odFile.Filter = "恒達訂單文件 (*.xls) | *.xls";
+            if (odFile.ShowDialog() != System.Windows.Forms.DialogResult.OK)
+                return;
+            sourFile = odFile.FileName;
+            labelState.Visible = true;
+            labelState.Text = "文件" + sourFile + "已開取，準備導入中";
+        }
+
+        Dictionary<string, string> DictUsers = new Dictionary<string, string>();
+        Dictionary<string, string> DictCustomers = new Dictionary<string, string>();
+
+        private void buttonOK_Click(object sender, EventArgs e)
+        {
+            if (comboBoxUserName.Text.Length == 0 || comboBoxCustormerName.Text.Length == 0 || string.IsNullOrEmpty(sourFile))
+            {
+                MessageBox.Show("請檢查輸入的內容,然后再試...");
+                return;
+            }
+            userName = comboBoxUserName.Text;
+            customerName = comboBoxCustormerName.Text;
+            toolStripStatusLabel1.Text = "正在讀取...";
+            Task<string> task = new Task<string>(() => { return ImportData(sourFile); });
+            task.Start();
+            Task.WaitAll(task);
+            string wxinfo = task.Result;
+            toolStripStatusLabel1.Text = wxinfo;
+
+
+        }
+        private string ImportData(string sourFile)
+        {
+                Stopwatch st = new Stopwatch();
+                st.Start();
+
+                ExcelHelper excelHelper = new ExcelHelper(@sourFile);
+                EnumerableRowCollection<DataRow> drs = excelHelper.GetExcelTable().AsEnumerable();
+                int drsCount = drs.Count();
+                int addCount = 0;
+                var query = from DataRow theorder in drs select theorder;
+
+            using (WeltaDexEntities ent = new WeltaDexEntities())
+            {
+                //首先讀取最近一年的訂單數據
+                DateTime dt = DateTime.Now.AddYears(-1);
+                List<sourceData> listData = ent.sourceDatas.Where(x => x.orderDate >= dt).ToList();
+
+                int count_Weicong = 0;//重復
+                int count_conY = 0;
+                string guidID="";
+                foreach (DataRow ld in query)
+                {
+                    string info = string.Format("源文件中有{0}條數據需讀入，正在讀入第{1}條記錄，還剩下{2}條記錄等待導入，請耐心等侍...", drsCount, (count_conY + 1), (drsCount - count_conY - 1));
+                    toolStripStatusLabel1.Text = info;
+
+                    //分解鞋腔的型號,這個非常專業
+                    string materialName = Convert.ToString(ld[15]);
+                    string modelName = "";
+                    if (materialName.ToUpper().Replace(" ", "").Contains("BOOTTOOLING"))
+                    {
+                        modelName = "BOOTTOOLING";
+                    }
+                    if (modelName == null || modelName.Length == 0)
+                    {
+                        modelName = Regex.Match(Convert.ToString(ld[15]).Replace(" ", ""), @"(?<=^[^0-9\u4e00-\u9fa5]+)((\d\S*?\(\S?\))|(\d\S*?))(?=[\u4e00-\u9fa5]+?)").Value;
+                    }
+
+                    if (modelName == null || modelName.Length == 0)
+                    {
+                        modelName = Regex.Match(Convert.ToString(ld[15]).Replace(" ", ""), @"((^\S*?\(\S?\))|(^\S\S*?))(?=[\u4e00-\u9fa5]+?)").Value;
+                    }
+
+                    int intSelect = listData.Where(
+                                     db =>
+                                   {
+                                       if (db.layoutNumber == Convert.ToString(ld[8]) && db.orderDate == Convert.ToDateTime(ld[6]))
+                                       {
+                                           if (db.orderType == Convert.ToString(ld[10]) && db.materialName == materialName && db.size == System.Convert.ToString(ld[20]))
+                                           {
+                                               if (db.totalMoney == Convert.ToSingle(ld[12]))
+                                                   return true;
+                                               else
+                                                   return false;
+                                           }
+                                           else
+                                               return false;
+                                       }
+                                       else
+                                           return false;
+                                   }
+                               ).Count();
+
+                    if ((intSelect) <= 0)
+                    {
+                        string orderNumberLayout = Convert.ToString(ld[8]);
+                        string sqlString = "SELECT count(*) as count FROM WeltaDex.importlist where layoutNumber=@layoutNumber  and orderType=@orderType and orderDate=@orderDate and materialName=@materialName  and purchase=@purchase ;";
+
+                        int count = ent.Database.SqlQuery<int>(sqlString,
+                                                  new MySqlParameter("@layoutNumber", Convert.ToString(ld[8])),
+                                                  new MySqlParameter("@orderType", System.Text.RegularExpressions.Regex.IsMatch(Convert.ToString(ld[10]), "追加") ? 1 : 0),
+                                                  new MySqlParameter("@orderDate", Convert.ToString(ld[6]).Replace('/', '-')),//分割符用符號'/'
+                                                  new MySqlParameter("@materialName", Convert.ToString(ld[15])),
+                                                  new MySqlParameter("@purchase", Convert.ToString(ld[4]))).FirstOrDefault();
+                        if (count == 0)
+                        {
+                            guidID = System.Guid.NewGuid().ToString();
+                            importList importLis = new importList();
+                            importLis.importDate = DateTime.Now;
+                            importLis.layoutNumber = Convert.ToString(ld[8]);
+                            importLis.userNumber = userName;
+                            importLis.customerName = customerName;
+                            importLis.orderType =System.Text.RegularExpressions.Regex.IsMatch(Convert.ToString(ld[10]), "追加") ? 1 : 0;
+                            importLis.orderDate = Convert.ToDateTime(ld[6]);
+                            importLis.orderGUID = guidID;
+                            importLis.sourModelNumber = modelName;
+                            importLis.stateflag = 0;
+                            importLis.materialName = materialName;
+                            importLis.totalMoney = Convert.ToSingle(ld[12]);
+                            importLis.totalNumbers = Convert.ToSingle(ld[17]);
+                            importLis.purchase = Convert.ToString(ld[4]);
+                            ent.importLists.Add(importLis);
+                            ent.SaveChanges();
+                            addCount++;
+                        }
+                        //讀入源文件
+                        sourceData SourDat = new sourceData();
+                        SourDat.product = System.Convert.ToString(ld[0]);
+                        SourDat.brand = System.Convert.ToString(ld[1]);
+                        SourDat.model = System.Convert.ToString(ld[2]);
+                        SourDat.beddie = System.Convert.ToString(ld[3]);
+                        SourDat.purchase = System.Convert.ToString(ld[4]);
+                        SourDat.demandFactory = System.Convert.ToString(ld[5]);
+                        if (System.Convert.ToString(ld[6]).Length > 0)
+                            SourDat.orderDate = Convert.ToDateTime(ld[6]);
+                        if (System.Convert.ToString(ld[7]).Length > 0)
+                            SourDat.demandDate = Convert.ToDateTime(ld[7]);
+                        SourDat.layoutNumber = System.Convert.ToString(ld[8]);
+
+                        SourDat.ffactory = System.Convert.ToString(ld[9]);
+                        SourDat.orderType = System.Convert.ToString(ld[10]);
+                        SourDat.paymentType = Convert.ToString(ld[11]);
+                        if (System.Convert.ToString(ld[12]).Length > 0)
+                            SourDat.totalMoney = Convert.ToSingle(ld[12]);
+                        SourDat.currencyType = System.Convert.ToString(ld[13]);
+                        SourDat.materialNumber = System.Convert.ToString(ld[14]);
+                        SourDat.materialName = System.Convert.ToString(ld[15]);
+                        SourDat.memory = System.Convert.ToString(ld[16]);
+                        if (System.Convert.ToString(ld[17]).Length > 0)
+                            SourDat.totalNumbers = Convert.ToSingle(ld[17]);
+                        SourDat.ordereUnit = System.Convert.ToString(ld[18]);
+                        if (System.Convert.ToString(ld[19]).Length > 0)
+                            SourDat.unitPrice = Convert.ToSingle(ld[19]);
+                        SourDat.size = System.Convert.ToString(ld[20]);
+                        if (System.Convert.ToString(ld[21]).Length > 0)
+                            SourDat.leftFootNumbers = Convert.ToInt32(ld[21]);
+                        if (System.Convert.ToString(ld[22]).Length > 0)
+                            SourDat.rightFootNumbers = Convert.ToInt32(ld[22]);
+                        SourDat.supplier = System.Convert.ToString(ld[23]);
+                        SourDat.supplierMemory = System.Convert.ToString(ld[24]);
+                        if (System.Convert.ToString(ld[25]).Length > 0)
+                            SourDat.firstDeliveryDate = System.Convert.ToDateTime(ld[25]);
+                        SourDat.billing = System.Convert.ToString(ld[26]);
+                        SourDat.billingMemory = System.Convert.ToString(ld[27]);
+                        SourDat.stateflag = 0;
+                        SourDat.orderGUID = guidID;
+                        List<sourceData> sdss = ent.sourceDatas.ToList();
+                        if (sdss.Contains(SourDat))
+                            count_Weicong++;
+                        else
+                        {
+                            ent.sourceDatas.Add(SourDat);
+                        }
+                        count_conY++;
+                    }
+                }
+                    ent.SaveChanges();
+                    st.Stop();
+                    string _s = string.Format("這批訂單共有{0}條記錄，共有訂單{1}張，讀取用時{2}毫秒,有{3}條重復，存入{4}條記錄。", drs.Count(), addCount, st.ElapsedMilliseconds, count_Weicong, count_conY);
+                    MessageBox.Show("讀入完成...");
+                    return _s;
+                }
+        }
+    }
+}
