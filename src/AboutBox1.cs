@@ -1,0 +1,8 @@
+namespace ellanix
+{
+    using System.Windows.Forms;
+
+    public class AboutBox1 : Form
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace ellanix.ProductionOrder
+{
+    using System.Windows.Forms;
+
+    public class FormProductionOrderAutoCreated : Form
+    {
+    }
+}

@@ -1,0 +1,11 @@
+namespace ellanix
+{
+    using System;
+    
+    public class customer
+    {
+        public long id { get; set; }
+        public string customerNumber { get; set; }
+        public string customerName { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace ellanix.deliveryManager
+{
+    using System.Windows.Forms;
+
+    public class FormDeliveryAutoCreated : Form
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace ellanix.modelManager
+{
+    using System.Windows.Forms;
+
+    public class MultipleModelManagerForm : Form
+    {
+    }
+}

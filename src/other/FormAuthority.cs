@@ -1,0 +1,8 @@
+namespace ellanix.other
+{
+    using System.Windows.Forms;
+
+    public class FormAuthority : Form
+    {
+    }
+}

@@ -1,0 +1,35 @@
+namespace ellanix.Tests
+{
+    using System.Linq;
+    using Xunit;
+
+    [Collection("db")]
+    public class DatabaseTests
+    {
+        public DatabaseTests()
+        {
+            Db.Reset();
+        }
+
+        [Fact]
+        public void ContextReadsWritesAndCounts()
+        {
+            using (var db = new WeltaDexEntities())
+            {
+                var admin = db.users.Where(x => x.userNumber == "001").FirstOrDefault();
+                Assert.Equal("admin", admin.userName);
+                var c = new customer { customerNumber = "C1", customerName = "客戶一" };
+                db.customers.Add(c);
+                db.SaveChanges();
+                Assert.True(c.id > 0);
+                c.customerName = "客戶二";
+                db.SaveChanges();
+                Assert.Equal(1, db.customers.Where(x => x.customerName == "客戶二").Count());
+                Assert.Equal(1, db.Database.SqlQuery<int>("SELECT count(*) FROM WeltaDex.customer;").FirstOrDefault());
+                db.customers.Remove(c);
+                db.SaveChanges();
+                Assert.Equal(0, db.customers.Count());
+            }
+        }
+    }
+}
