@@ -16,7 +16,8 @@ namespace ellanix.Tests
         {
             using (var db = new WeltaDexEntities())
             {
-                var admin = db.users.Where(x => x.userNumber == "001").FirstOrDefault();
+                string number = "001";
+                var admin = db.users.Where(x => x.userNumber == number).FirstOrDefault();
                 Assert.Equal("admin", admin.userName);
                 var c = new customer { customerNumber = "C1", customerName = "客戶一" };
                 db.customers.Add(c);
@@ -24,7 +25,8 @@ namespace ellanix.Tests
                 Assert.True(c.id > 0);
                 c.customerName = "客戶二";
                 db.SaveChanges();
-                Assert.Equal(1, db.customers.Where(x => x.customerName == "客戶二").Count());
+                string name = "客戶二";
+                Assert.Equal(1, db.customers.Where(x => x.customerName == name).Count());
                 Assert.Equal(1, db.Database.SqlQuery<int>("SELECT count(*) FROM WeltaDex.customer;").FirstOrDefault());
                 db.customers.Remove(c);
                 db.SaveChanges();

@@ -24,7 +24,7 @@ namespace MySql.Data.EntityFramework
             command.CommandText = generator.Generate(commandTree);
             foreach (var parameter in commandTree.Parameters)
             {
-                command.Parameters.Add(new MySqlParameter("@" + parameter.Key, DbTypeOf(parameter.Value)));
+                command.Parameters.Add(new MySqlParameter { ParameterName = parameter.Key, DbType = DbTypeOf(parameter.Value) });
             }
             return CreateCommandDefinition(command);
         }
