@@ -3,7 +3,6 @@ namespace ellanix.Tests
     using System.Linq;
     using Xunit;
 
-    [Collection("db")]
     public class DatabaseTests
     {
         public DatabaseTests()

@@ -1,0 +1,87 @@
+namespace ellanix.Tests
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Reflection;
+    using System.Windows.Forms;
+
+    /// <summary>
+    /// Drives the program's forms: calls their private handlers, reads their private fields and
+    /// answers the modal boxes they open.
+    /// </summary>
+    public static class Ui
+    {
+        private const BindingFlags All = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        public static T Get<T>(object target, string field)
+        {
+            return (T)target.GetType().GetField(field, All).GetValue(target);
+        }
+
+        public static void Set(object target, string field, object value)
+        {
+            target.GetType().GetField(field, All).SetValue(target, value);
+        }
+
+        /// <summary>
+        /// Calls an event handler of the form with no sender and empty event arguments.
+        /// </summary>
+        public static void Click(object target, string handler)
+        {
+            MethodInfo method = target.GetType().GetMethod(handler, All);
+            try
+            {
+                method.Invoke(target, new object[] { null, method.GetParameters()[1].ParameterType == typeof(EventArgs) ? EventArgs.Empty : null });
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+        }
+
+        /// <summary>
+        /// Runs the action while a timer calls step with each newly opened form, so a modal form
+        /// opened by the action can be filled in and closed.
+        /// </summary>
+        public static void While(Action action, Action<Form> step)
+        {
+            var handled = new HashSet<Form>();
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal && !handled.Contains(f)).ToList())
+                {
+                    handled.Add(form);
+                    step(form);
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Runs the action, answers each message box it opens with the next button text given
+        /// (the last one repeats) and returns the texts of the boxes.
+        /// </summary>
+        public static List<string> Answer(Action action, params string[] answers)
+        {
+            var texts = new List<string>();
+            While(action, box =>
+            {
+                texts.Add(Get<string>(box, "msgbox_text"));
+                string answer = answers.Length == 0 ? "OK" : answers[Math.Min(texts.Count - 1, answers.Length - 1)];
+                box.Controls.OfType<Button>().First(b => b.Text == answer).PerformClick();
+            });
+            return texts;
+        }
+    }
+}
