@@ -4,6 +4,7 @@ namespace ellanix.Tests
     using System.Collections.Generic;
     using System.Linq;
     using System.Reflection;
+    using System.Threading;
     using System.Windows.Forms;
 
     /// <summary>
@@ -36,35 +37,36 @@ namespace ellanix.Tests
             }
             catch (TargetInvocationException e)
             {
-                throw e.InnerException;
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
             }
         }
 
         /// <summary>
-        /// Runs the action while a timer calls step with each newly opened form, so a modal form
-        /// opened by the action can be filled in and closed.
+        /// Runs the action while a background timer hands each newly opened modal form to step,
+        /// on the thread that owns the form (a worker thread may show a message box too).
         /// </summary>
         public static void While(Action action, Action<Form> step)
         {
             var handled = new HashSet<Form>();
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
+            TimerCallback check = state =>
             {
-                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal && !handled.Contains(f)).ToList())
+                try
                 {
-                    handled.Add(form);
-                    step(form);
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        if (form.IsHandleCreated && form.Visible && form.Modal && handled.Add(form))
+                        {
+                            form.BeginInvoke((Action)(() => step(form)));
+                        }
+                    }
+                }
+                catch (InvalidOperationException)
+                {
                 }
             };
-            timer.Start();
-            try
+            using (new System.Threading.Timer(check, null, 100, 100))
             {
                 action();
-            }
-            finally
-            {
-                timer.Stop();
-                timer.Dispose();
             }
         }
 

@@ -96,6 +96,9 @@ namespace ellanix.OrderManager
         private void InitDataGridView1()
         {
             dataGridView1.DataSource=null;
+            // Mono keeps the list's last position across the rebind; once resolved entries are
+            // removed it can lie past the end, so the position starts again at the first entry.
+            ((CurrencyManager)BindingContext[errorSourDataSmalls]).Refresh();
             dataGridView1.DataSource = errorSourDataSmalls;
             dataGridView1.Columns[0].HeaderCell.Value = "訂單號碼";
             dataGridView1.Columns[1].HeaderCell.Value = "物料名稱";
@@ -174,7 +177,7 @@ namespace ellanix.OrderManager
                 string sql3= @"select  * from importList where orderGUID in (select  orderGUID from sourceData where stateflag < 0 and  materialName like @materialName)";
                List<sourceData> curerrorSourList= DicErrorSourDatas.Values.Where(x => Regex.IsMatch(x.materialName, sourOrderMainInfo.modelnumberStr)).ToList();
 
-                List<importList> curImportListList = context.Database.SqlQuery<importList>(sql3, new MySqlParameter("@materialName", "%" + sourOrderMainInfo.modelnumberStr + "%")).ToList();
+                List<importList> curImportListList = context.importLists.SqlQuery(sql3, new MySqlParameter("@materialName", "%" + sourOrderMainInfo.modelnumberStr + "%")).ToList();
                     // The chosen model's sizes are loaded once and filtered in memory for every
                     // row.
                     List<modelSize> mModelSizes = context.modelSizes.Where(x => x.modelNumber == modelNumber).ToList();
@@ -222,11 +225,11 @@ namespace ellanix.OrderManager
                                 curModelSizes1 = curModelSizes.FirstOrDefault();
                             }
                             // With several candidates, the first size of the whole model whose
-                            // style contains a literal '+' is chosen.
+                            // style contains a literal '+' is chosen, or else the first candidate.
                             if (curModelSizes.Count() > 1)
                             {
                                 curModelSizes1 = mModelSizes.Where(m => Regex.IsMatch(m.style, @"\+")).FirstOrDefault();
-                                if (curModelSizes == null)
+                                if (curModelSizes1 == null)
                                 {
                                     curModelSizes1 = curModelSizes[0];
                                 }
