@@ -47,6 +47,8 @@ namespace ellanix.OrderManager
             // The list instance never changes and List<T> raises no change events, so the source
             // is nulled first to force the grid to rebind.
             dataGridView1.DataSource = null;
+            // Mono keeps the list's last position across the rebind, past the end once it shrank.
+            ((CurrencyManager)BindingContext[orderModelSizeSmalls]).Refresh();
             dataGridView1.DataSource = orderModelSizeSmalls;
 
             // Headers and read-only flags go by column position, so the property order of
@@ -89,7 +91,7 @@ namespace ellanix.OrderManager
             // InitControls runs last.
             comboBoxOrderType.Text = comboBoxOrderType.Items[0].ToString();
             comboBoxOrderState.Text = comboBoxOrderState.Items[0].ToString();
-            dateTimePickerRecvOrderDate.Text = System.DateTime.Now.ToString("yyyy-MM-dd");
+            dateTimePickerRecvOrderDate.Value = System.DateTime.Now.Date;
             // Only controls placed directly on the form get the click-to-focus handler.
             foreach (Control ctr in Controls)
             {

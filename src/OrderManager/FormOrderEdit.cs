@@ -149,6 +149,8 @@ namespace ellanix.OrderManager
         private void InitDataGridView2()
         {
             dataGridView2.DataSource = null;
+            // Mono keeps the list's last position across the rebind, past the end once it shrank.
+            ((CurrencyManager)BindingContext[orderListSmalls]).Refresh();
             dataGridView2.DataSource = orderListSmalls;
             this.dataGridView2.Columns[0].HeaderCell.Value = "訂單號碼";
             this.dataGridView2.Columns[1].HeaderCell.Value = "采購單號";
@@ -168,6 +170,8 @@ namespace ellanix.OrderManager
         private void InitDataGridView1()
         {
             dataGridView1.DataSource = null;
+            // Mono keeps the list's last position across the rebind, past the end once it shrank.
+            ((CurrencyManager)BindingContext[orderModelSizeSmalls]).Refresh();
             dataGridView1.DataSource = orderModelSizeSmalls;
             this.dataGridView1.Columns[0].HeaderCell.Value = "編號";
             this.dataGridView1.Columns[1].HeaderCell.Value = "段號類型";
@@ -407,7 +411,7 @@ namespace ellanix.OrderManager
                             size = row.size,
                             leftFootNumbers = row.leftFootNumbers,
                             rightFootNumbers=row.rightFootNumbers,
-                           dosageForThisSize=(Convert.ToSingle(row.leftFootNumbers + row.rightFootNumbers)*curModelSize.priceWeight )/1000,
+                           dosageForThisSize=(Convert.ToSingle(row.leftFootNumbers + row.rightFootNumbers)*curModelSize.priceWeight )/1000/2,
 
                             orderState=theOrderList.orderState,
                             orderStyle=theOrderList.orderType,

@@ -177,6 +177,8 @@ namespace ellanix.ProductionOrder
         private void InitDataGridView1()
         {
             dataGridView1.DataSource = null;
+            // Mono keeps the list's last position across the rebind, past the end once it shrank.
+            ((CurrencyManager)BindingContext[printProductionOrderSearches]).Refresh();
             dataGridView1.DataSource = printProductionOrderSearches;
             dataGridView1.Columns[0].HeaderCell.Value = "制單號碼";
             dataGridView1.Columns[1].HeaderCell.Value = "訂單號碼";

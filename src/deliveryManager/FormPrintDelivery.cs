@@ -43,6 +43,8 @@ namespace ellanix.deliveryManager
             // The DataSource is set to null first so the grid rebinds to the list, which gives no
             // change notifications.
             dataGridView1.DataSource = null;
+            // Mono keeps the list's last position across the rebind, past the end once it shrank.
+            ((CurrencyManager)BindingContext[printDeliverySearches]).Refresh();
             dataGridView1.DataSource = printDeliverySearches;
             dataGridView1.Columns[0].HeaderCell.Value = "出貨單號";
             dataGridView1.Columns[1].HeaderCell.Value = "訂單號碼";
