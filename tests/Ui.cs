@@ -85,5 +85,17 @@ namespace ellanix.Tests
             });
             return texts;
         }
+
+        /// <summary>
+        /// Answers Mono's save-file dialog with the given file name.
+        /// </summary>
+        public static Action<Form> SaveAs(string path)
+        {
+            return dialog =>
+            {
+                dialog.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.Text.Length == 0).Text = path;
+                dialog.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+            };
+        }
     }
 }
