@@ -1,5 +1,6 @@
 namespace ellanix.Tests
 {
+    using System.Collections.Generic;
     using System.Linq;
     using System.Windows.Forms;
     using Xunit;
@@ -40,6 +41,40 @@ namespace ellanix.Tests
 
             main = LogIn("admin", "admin");
             Assert.All(Ui.Get<MenuStrip>(main, "menuStrip1").Items.Cast<ToolStripItem>(), m => Assert.True(m.Available));
+            main.Close();
+        }
+
+        [Fact]
+        public void EveryMenuEntryOpensItsForm()
+        {
+            MainWindow main = LogIn("admin", "admin");
+            var entries = new List<ToolStripMenuItem>();
+            var items = new Stack<ToolStripItem>(Ui.Get<MenuStrip>(main, "menuStrip1").Items.Cast<ToolStripItem>());
+            while (items.Count > 0)
+            {
+                var item = (ToolStripMenuItem)items.Pop();
+                item.DropDownItems.Cast<ToolStripItem>().ToList().ForEach(items.Push);
+                if (item.DropDownItems.Count == 0)
+                {
+                    entries.Add(item);
+                }
+            }
+            var opened = new List<string>();
+            foreach (ToolStripMenuItem entry in entries)
+            {
+                int before = Application.OpenForms.Count, modals = opened.Count;
+                Ui.While(entry.PerformClick, modal =>
+                {
+                    opened.Add(modal.GetType().Name);
+                    modal.Close();
+                });
+                Assert.True(Application.OpenForms.Count > before || opened.Count > modals, entry.Text);
+            }
+            Assert.Equal(22, entries.Count);
+            Assert.Contains("UserManager", opened);
+            Assert.Contains("FormCustomerManager", opened);
+            Assert.Contains("AboutBox1", opened);
+            Assert.Contains("ModelSearchForm", opened);
             main.Close();
         }
 

@@ -96,8 +96,7 @@ namespace ellanix.OrderManager
         private void InitDataGridView1()
         {
             dataGridView1.DataSource=null;
-            // Mono keeps the list's last position across the rebind; once resolved entries are
-            // removed it can lie past the end, so the position starts again at the first entry.
+            // Mono keeps the list's last position across the rebind, past the end once it shrank.
             ((CurrencyManager)BindingContext[errorSourDataSmalls]).Refresh();
             dataGridView1.DataSource = errorSourDataSmalls;
             dataGridView1.Columns[0].HeaderCell.Value = "訂單號碼";
