@@ -92,16 +92,25 @@ namespace Microsoft.Reporting.WinForms
 
         public Collection<ReportDataSource> DataSources { get; } = new Collection<ReportDataSource>();
 
+        private string declaredPath;
+        private List<KeyValuePair<string, List<string>>> declared;
+
         /// <summary>
-        /// Parameter names and default values declared in the report definition at ReportPath.
+        /// Parameter names and default values declared in the report definition at ReportPath,
+        /// read once per path.
         /// </summary>
         private List<KeyValuePair<string, List<string>>> Declared()
         {
-            XDocument rdl = XDocument.Load(ReportPath);
-            return rdl.Descendants().Where(x => x.Name.LocalName == "ReportParameter").Select(p =>
-                new KeyValuePair<string, List<string>>((string)p.Attribute("Name"),
-                    p.Elements().Where(d => d.Name.LocalName == "DefaultValue").Descendants()
-                        .Where(v => v.Name.LocalName == "Value").Select(v => v.Value).ToList())).ToList();
+            if (declaredPath != ReportPath)
+            {
+                XDocument rdl = XDocument.Load(ReportPath);
+                declared = rdl.Descendants().Where(x => x.Name.LocalName == "ReportParameter").Select(p =>
+                    new KeyValuePair<string, List<string>>((string)p.Attribute("Name"),
+                        p.Elements().Where(d => d.Name.LocalName == "DefaultValue").Descendants()
+                            .Where(v => v.Name.LocalName == "Value").Select(v => v.Value).ToList())).ToList();
+                declaredPath = ReportPath;
+            }
+            return declared;
         }
 
         public void SetParameters(IEnumerable<ReportParameter> parameters)
