@@ -58,7 +58,7 @@ namespace ellanix.other
             List<string> menus;
             using (WeltaDexEntities db = new WeltaDexEntities())
             {
-                menus = db.authorities.Where(x => x.userName == name).ToList().Select(x => x.menu).ToList();
+                menus = db.authorities.Where(x => x.userName == name).Select(x => x.menu).ToList();
             }
             for (int i = 0; i < checkedListBoxMenu.Items.Count; i++)
             {
