@@ -29,19 +29,18 @@ namespace ellanix.Tests
 
         public static int Exec(string sql, params object[] values)
         {
-            using (var connection = new MySqlConnection(Connection))
-            {
-                connection.Open();
-                var command = new MySqlCommand(sql, connection);
-                for (int i = 0; i < values.Length; i++)
-                {
-                    command.Parameters.AddWithValue("@" + i, values[i]);
-                }
-                return command.ExecuteNonQuery();
-            }
+            return Run(sql, values, command => command.ExecuteNonQuery());
         }
 
         public static object Scalar(string sql, params object[] values)
+        {
+            return Run(sql, values, command => command.ExecuteScalar());
+        }
+
+        /// <summary>
+        /// Runs the statement with its values bound to @0, @1 and so on.
+        /// </summary>
+        private static T Run<T>(string sql, object[] values, Func<MySqlCommand, T> execute)
         {
             using (var connection = new MySqlConnection(Connection))
             {
@@ -51,7 +50,7 @@ namespace ellanix.Tests
                 {
                     command.Parameters.AddWithValue("@" + i, values[i]);
                 }
-                return command.ExecuteScalar();
+                return execute(command);
             }
         }
     }
