@@ -2,6 +2,7 @@ namespace ellanix.Tests
 {
     using System.Collections.Generic;
     using System.IO;
+    using System.Linq;
     using System.Windows.Forms;
     using ellanix.OrderManager;
     using Xunit;
@@ -109,6 +110,40 @@ namespace ellanix.Tests
             Assert.Equal("HF001:1,HF002:1,HF003:1,HF004:1", Db.Scalar("SELECT group_concat(layoutNumber, ':', stateflag ORDER BY layoutNumber) FROM importList"));
             Assert.Equal("730:M7:6", Db.Scalar("SELECT concat(o.modelNumber, ':', s.style, s.size, ':', s.leftFootNumbers) FROM orderList o JOIN orderSizeList s ON s.orderGUID = o.orderGUID WHERE o.orderNumber = 'HF003'"));
             Assert.Equal("M7,M8", Db.Scalar("SELECT group_concat(style, size ORDER BY size) FROM orderSizeList WHERE orderNumber = 'HF002'"));
+            main.Close();
+        }
+
+        [Fact]
+        public void SizesNoMouldHasWaitForErrorOrderAndCorrectedLinesAreDone()
+        {
+            Db.Exec("INSERT INTO abnormalModel (sourDataModelNumber, okModelNumber) VALUES ('999', '730')");
+            Db.Exec("INSERT INTO abnormalModel (sourDataModelNumber, sourDataModelStyle, sourDataModelSize, okModelNumber, okModelStyle, okModelSize) VALUES ('730', '(M)', '6.5', '730', 'M', '7')");
+            string path = Path.Combine(Path.GetTempPath(), "orders2.xls");
+            Xls.Write(path, new List<string[]>
+            {
+                Line("訂單號碼", "物料名稱", "段號", 0),
+                Line("HF005", "NB999後跟片綠色", "(M)7", 10),
+                Line("HF005", "NB999後跟片綠色", "(M)12", 4),
+                Line("HF006", "NB730後跟片灰色", "(M)6T", 6),
+                Line("HF007", "NB998後跟片紫色", "(M)7", 8),
+                Line("HF007", "NB998後跟片紫色", "(M)12", 2)
+            });
+            MainWindow main = StartTests.LogIn("admin", "admin");
+            Import(main, path, out _);
+            Convert(main);
+            // HF005 goes to 730 by its mould correction, but 730 has no 12; HF006's 6T was corrected to M7.
+            Assert.Equal("HF005(M)12:-2,HF005(M)7:1,HF006(M)6T:1,HF007(M)12:-2,HF007(M)7:-2",
+                Db.Scalar("SELECT group_concat(layoutNumber, size, ':', stateflag ORDER BY layoutNumber, size) FROM sourceData"));
+            Assert.Equal("HF005M7,HF006M7", Db.Scalar("SELECT group_concat(orderNumber, style, size ORDER BY orderNumber) FROM orderSizeList"));
+
+            var form = OtherTests.Open<FormErrorOrder>(main, "ErrorOrderToolStripMenuItem");
+            var grid = Ui.Get<DataGridView>(form, "dataGridView1");
+            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == "HF007").Cells[0];
+            Ui.Get<TreeView>(form, "treeView1").SelectedNode = Ui.Get<TreeView>(form, "treeView1").Nodes[0].Nodes["730"].Nodes["M7"];
+            Ui.Answer(() => Ui.Click(form, "buttonOK_Click"));
+            Assert.Equal("(M)12:-2,(M)7:1", Db.Scalar("SELECT group_concat(size, ':', stateflag ORDER BY size) FROM sourceData WHERE layoutNumber = 'HF007'"));
+            Assert.Equal("M7", Db.Scalar("SELECT group_concat(style, size) FROM orderSizeList WHERE orderNumber = 'HF007'"));
+            Assert.Equal(-2, Db.Scalar("SELECT stateflag FROM importList WHERE layoutNumber = 'HF007'"));
             main.Close();
         }
 

@@ -193,7 +193,7 @@ namespace ellanix.OrderManager
                             // literal text. An empty style matches every style, and the '.' in a
                             // size such as 24.5 matches any character.
                             List<modelSize> curModelSizes = mModelSizes.Where(z => Regex.IsMatch(z.style, curSour.stypeStr) && Regex.IsMatch(z.size, curSour.sizeStr)).ToList();
-                            modelSize curModelSizes1 = new modelSize();
+                            modelSize curModelSizes1 = null;
                             if (curModelSizes == null)
                             {
                                 char splitChar = '-';

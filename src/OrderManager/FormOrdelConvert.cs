@@ -124,7 +124,7 @@ namespace ellanix.OrderManager
 							iFd++;
 							curSour = curSour.getSourOrderMainInfo(y);
 							List<modelSize> curSizeList = modelSizes.Where(z => Regex.IsMatch(z.style, curSour.stypeStr) && Regex.IsMatch(z.size, curSour.sizeStr)).ToList();
-							modelSize curSize = new modelSize();
+							modelSize curSize = null;
 							if (curSizeList == null) {
 								string[] tempSize = curSour.sizeStr.Split('-');
 								if (tempSize.Count() == 1) {
@@ -388,7 +388,7 @@ namespace ellanix.OrderManager
 							// SqlQuery turns {0} into a query parameter. Unlike sourceDataDic,
 							// this reads every line of the order whatever its stateflag.
 							string sql = "SELECT * FROM WeltaDex.sourceData where orderGUID={0}";
-							var sourceList2 = dbcontext.Database.SqlQuery<sourceData>(sql, orderGUIDstr).ToList();
+							var sourceList2 = dbcontext.sourceDatas.SqlQuery(sql, orderGUIDstr).ToList();
 							foreach (sourceData sourceData1 in sourceList2) {
 								SourOrderMainInfo sourOrderMainInfo = new SourOrderMainInfo(sourceData1.materialName, sourceData1.size);
 								// A correction with a null source style matches any style, but the
