@@ -49,8 +49,10 @@ namespace ellanix.Tests
             Assert.Equal("後跟片", Ui.Get<TextBox>(form, "textBoxProduct").Text);
             var sizes = Ui.Get<List<OrderModelSizeSmall>>(form, "orderModelSizeSmalls");
             Assert.Equal(2, sizes.Count);
-            sizes[1].leftFootNumbers = 10;
-            sizes[1].rightFootNumbers = 9;
+            var grid = Ui.Get<DataGridView>(form, "dataGridView1");
+            Assert.True(Ui.Type(grid, 1, 3, "10"));
+            Assert.Equal(10, sizes[1].rightFootNumbers);
+            Assert.True(Ui.Type(grid, 1, 4, "9"));
             Assert.Equal(new[] { "輸入信息不完整，請檢查后重試" }, Ui.Answer(() => Ui.Click(form, "buttonSave_Click")));
 
             Ui.Get<ComboBox>(form, "comboBoxColor").Text = "黑色";
@@ -74,13 +76,12 @@ namespace ellanix.Tests
             Ui.Click(search, "buttonSearch_Click");
             Assert.Equal("HF002", Assert.Single(Ui.Get<List<OrderListSmall>>(search, "orderListSmalls")).orderNumber);
 
-            var form = Open(main, "ModifyOrderToolStripMenuItem", "%%", 1);
+            var form = Open(main, "AllEditToolStripMenuItem", "%%", 1);
             Assert.Equal("HF002", Ui.Get<MaskedTextBox>(form, "maskedTextBoxOrderNumber").Text);
             Assert.Equal("HF001", Assert.Single(Ui.Get<List<OrderListSmall>>(form, "orderListSmalls")).orderNumber);
             Ui.Get<ComboBox>(form, "comboBoxOrderState").SelectedItem = "在產";
-            var sizes = Ui.Get<List<OrderModelSizeSmall>>(form, "orderModelSizeSmalls");
-            sizes[0].leftFootNumbers = 20;
-            sizes[0].rightFootNumbers = 20;
+            Ui.Click(form, "buttonModify_Click");
+            Assert.True(Ui.Type(Ui.Get<DataGridView>(form, "dataGridView1"), 0, 3, "20"));
             Assert.Equal(new[] { "輸入完整，確實需要保存嗎？", "更新成功" }, Ui.Answer(() => Ui.Click(form, "buttonSave_Click"), "Yes", "OK"));
             Assert.Equal("1/20", Db.Scalar("SELECT concat(orderState, '/', totalNumbers) FROM orderList WHERE orderNumber = 'HF002'"));
             Assert.Equal("M7:20:1:1.000", Db.Scalar("SELECT group_concat(style, size, ':', leftFootNumbers, ':', orderState, ':', round(dosageForThisSize, 3)) FROM orderSizeList WHERE orderGUID = 'HF002'"));
@@ -96,6 +97,7 @@ namespace ellanix.Tests
             AddOrder("HF003", 1);
             MainWindow main = StartTests.LogIn("admin", "admin");
             var form = Open(main, "DeleteOrderToolStripMenuItem", "HF001", 0);
+            Assert.False(Ui.Type(Ui.Get<DataGridView>(form, "dataGridView1"), 0, 3, "5"));
             Assert.Equal(new[] { "你確認要刪除當前訂單嗎？刪除后沒有辦法恢復！！！", "刪除成功！" }, Ui.Answer(() => Ui.Click(form, "buttonDelete_Click"), "Yes", "OK"));
             Assert.Equal("0/0/1/1", Db.Scalar("SELECT concat_ws('/', (SELECT count(*) FROM orderList WHERE orderGUID = 'HF001'), (SELECT count(*) FROM orderSizeList WHERE orderGUID = 'HF001'), (SELECT count(*) FROM productionOrder WHERE orderGUID = 'HF001'), (SELECT count(*) FROM delivery WHERE orderGUID = 'HF001'))"));
 

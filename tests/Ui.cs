@@ -87,6 +87,22 @@ namespace ellanix.Tests
         }
 
         /// <summary>
+        /// Types text into a grid cell as a user does: enters the cell (which begins the edit on a
+        /// grid that edits on enter) or begins an edit there, fills the editing box and ends the
+        /// edit. False when the grid takes no edit in that cell.
+        /// </summary>
+        public static bool Type(DataGridView grid, int row, int column, string text)
+        {
+            grid.CurrentCell = grid.Rows[row].Cells[column];
+            if (!grid.IsCurrentCellInEditMode && !grid.BeginEdit(true))
+            {
+                return false;
+            }
+            grid.EditingControl.Text = text;
+            return grid.EndEdit();
+        }
+
+        /// <summary>
         /// Answers Mono's save-file dialog with the given file name.
         /// </summary>
         public static Action<Form> SaveAs(string path)

@@ -62,6 +62,9 @@ namespace ellanix.OrderManager
             dataGridView1.Columns[0].ReadOnly = true;
             dataGridView1.Columns[1].ReadOnly = true;
             dataGridView1.Columns[2].ReadOnly = true;
+            // Mono makes every column of a List<T> source read-only; the counts are typed in.
+            dataGridView1.Columns[3].ReadOnly = false;
+            dataGridView1.Columns[4].ReadOnly = false;
             dataGridView1.Refresh();
 
             if (curModel != null)
@@ -249,7 +252,7 @@ namespace ellanix.OrderManager
         private void dataGridView1_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
 
-            if (dataGridView1.CurrentCell.ColumnIndex == 3)
+            if (e.ColumnIndex == 3)
             {
                 // Typing a left count copies it into the right count, which can still be edited
                 // afterwards. Edits to the right column do not copy back.

@@ -181,6 +181,9 @@ namespace ellanix.OrderManager
             this.dataGridView1.Columns[0].ReadOnly = true;
             this.dataGridView1.Columns[1].ReadOnly = true;
             this.dataGridView1.Columns[2].ReadOnly = true;
+            // Mono makes every column of a List<T> source read-only; the counts are typed in.
+            this.dataGridView1.Columns[3].ReadOnly = false;
+            this.dataGridView1.Columns[4].ReadOnly = false;
             this.dataGridView1.Refresh();
             if (curModel != null)
             {
@@ -532,7 +535,7 @@ namespace ellanix.OrderManager
             {
                 // Entering a left count copies it to the right column, so a different right count
                 // must be typed afterwards. Exceptions here are ignored.
-                if (dataGridView1.CurrentCell.ColumnIndex == 3)
+                if (e.ColumnIndex == 3)
                     dataGridView1.CurrentRow.Cells[4].Value = dataGridView1.CurrentRow.Cells[3].Value;
             }
             catch
