@@ -64,11 +64,14 @@ namespace ellanix.Tests
             AddOrder("HF001", 1, true);
             AddOrder("HF002", 1, false);
             Db.Exec("INSERT INTO productionOrder (manufactureNumber, orderNumber, product, modelNumber, orderType, orderDate, orderGUID, printNumbers) VALUES ('M001', 'HF001', '後跟片', '730', 1, '2026-12-01', 'HF001', 0), ('M002', 'HF002', '後跟片', '730', 1, '2026-12-01', 'HF002', 2)");
+            Db.Exec("UPDATE orderSizeList SET rightFootNumbers = 3 WHERE orderGUID = 'HF002' AND size = '8'");
             MainWindow main = StartTests.LogIn("admin", "admin");
             var form = OtherTests.Open<FormPrintProductionOrder>(main, "PrintProductionOrderToolStripMenuItem");
             Assert.Contains("manufactureNumber: M002", Report(form));
             Assert.Contains("printStates: 第3次打印", Report(form));
             Assert.Contains("paintFlats: false", Report(form));
+            Assert.Contains("M8#\t4.5\t\t(L:6-R:3)", Report(form));
+            Assert.Contains("合計：\t14.5\t", Report(form));
 
             Ui.Click(form, "buttonSearch_Click");
             var found = Ui.Get<List<PrintProductionOrderSearch>>(form, "printProductionOrderSearches");

@@ -86,12 +86,12 @@ namespace ellanix.ProductionOrder
                 foreach (orderSizeList tmpOSL in DicOrderSizeList[pro.orderNumber])
                 {
                     dt.Rows.Add(tmpOSL.style + tmpOSL.size + "#", 
-                        ((tmpOSL.leftFootNumbers + tmpOSL.rightFootNumbers) / 2).ToString() + string.Format(pro.orderType == 0 ? "" : "\t\t(L:{0}-R:{1})", tmpOSL.leftFootNumbers,tmpOSL.rightFootNumbers), tmpOSL.dosageForThisSize);
+                        ((Convert.ToSingle(tmpOSL.leftFootNumbers) + Convert.ToSingle(tmpOSL.rightFootNumbers))/2f).ToString() + string.Format(pro.orderType == 0 ? "" : "\t\t(L:{0}-R:{1})", tmpOSL.leftFootNumbers,tmpOSL.rightFootNumbers), tmpOSL.dosageForThisSize);
                 }
 
                 // Total row goes after the size rows, so it prints last. The pair count and dosage
                 // are sent as text because the table columns are untyped.
-                dt.Rows.Add("合計：", DicOrderSizeList[pro.orderNumber].Sum(x => (x.leftFootNumbers + x.rightFootNumbers) / 2).ToString(),
+                dt.Rows.Add("合計：", DicOrderSizeList[pro.orderNumber].Sum(x => ((Convert.ToSingle(x.leftFootNumbers) + Convert.ToSingle(x.rightFootNumbers))/2f)).ToString(),
                     DicOrderSizeList[pro.orderNumber].Sum(x => x.dosageForThisSize).ToString());
                 ReportDataSource rds = new ReportDataSource("DataSet1", dt);
                 reportViewer1.LocalReport.DataSources.Add(rds);
