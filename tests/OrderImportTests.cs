@@ -139,7 +139,8 @@ namespace ellanix.Tests
             var form = OtherTests.Open<FormErrorOrder>(main, "ErrorOrderToolStripMenuItem");
             var grid = Ui.Get<DataGridView>(form, "dataGridView1");
             grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == "HF007").Cells[0];
-            Ui.Get<TreeView>(form, "treeView1").SelectedNode = Ui.Get<TreeView>(form, "treeView1").Nodes[0].Nodes["730"].Nodes["M7"];
+            var tree = Ui.Get<TreeView>(form, "treeView1");
+            tree.SelectedNode = tree.Nodes[0].Nodes["730"].Nodes["M7"];
             Ui.Answer(() => Ui.Click(form, "buttonOK_Click"));
             Assert.Equal("(M)12:-2,(M)7:1", Db.Scalar("SELECT group_concat(size, ':', stateflag ORDER BY size) FROM sourceData WHERE layoutNumber = 'HF007'"));
             Assert.Equal("M7", Db.Scalar("SELECT group_concat(style, size) FROM orderSizeList WHERE orderNumber = 'HF007'"));
