@@ -105,12 +105,15 @@ namespace ellanix
             if (lgForm.ShowDialog() == DialogResult.OK)
             {
                 
+                lgForm.Dispose();
                 this.Show();
 
             }
             else
             {
+                   lgForm.Dispose();
                    Application.Exit();
+                   return;
             }
 
             using (var db = new WeltaDexEntities())
@@ -185,12 +188,14 @@ namespace ellanix
             // Operator and customer maintenance open as modal dialogs, not inside panelMain.
             ellanix.other.UserManager userAddForm = new ellanix.other.UserManager();
             userAddForm.ShowDialog();
+            userAddForm.Dispose();
         }
 
         private void CustomerToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ellanix.other.FormCustomerManager formTask = new ellanix.other.FormCustomerManager();
             formTask.ShowDialog();
+            formTask.Dispose();
         }
 
         private void AutoConvertOrderToolStripMenuItem_Click(object sender, EventArgs e)
@@ -284,6 +289,7 @@ namespace ellanix
         {
            ellanix.AboutBox1 aboutBoxForm = new ellanix.AboutBox1();
            aboutBoxForm.ShowDialog();
+           aboutBoxForm.Dispose();
         }
 
         private void MaterialQueryToolStripMenuItem_Click(object sender, EventArgs e)

@@ -90,10 +90,10 @@ namespace ellanix
             if (Col1comboBox.SelectedIndex >= 0 && Oprater1comboBox.SelectedIndex >= 0)
             {
                 // Column and operator come only from the two lookup tables, and the typed value
-                // goes in as a parameter. For example, "模具代號" with "包含" gives " modelNumber like
-                // @value1 ".
+                // goes in as a parameter, inside % for "包含". For example, "模具代號" with "包含"
+                // gives " modelNumber like @value1 ".
                 colOne = string.Format(" {0} {1} @value1 ", colLists[Col1comboBox.Text], opraters[Oprater1comboBox.Text]);
-                parameters.Add(new MySqlParameter("@value1", Col1textBox.Text));
+                parameters.Add(new MySqlParameter("@value1", opraters[Oprater1comboBox.Text] == "like" ? "%" + Col1textBox.Text + "%" : Col1textBox.Text));
             }
             // The second condition counts only while a radio button is checked, so Clear, which
             // unchecks both, drops it.
@@ -102,12 +102,12 @@ namespace ellanix
                 if (AndradioButton.Checked && Col2comboBox.SelectedIndex >= 0 && Oprater2comboBox.SelectedIndex >= 0)
                 {
                     colTwo = string.Format(" and  {0} {1} @value2 ", colLists[Col2comboBox.Text], opraters[Oprater2comboBox.Text]);
-                    parameters.Add(new MySqlParameter("@value2", Col2textBox.Text));
+                    parameters.Add(new MySqlParameter("@value2", opraters[Oprater2comboBox.Text] == "like" ? "%" + Col2textBox.Text + "%" : Col2textBox.Text));
                 }
                 else if (OrradioButton.Checked && Col2comboBox.SelectedIndex >= 0 && Oprater2comboBox.SelectedIndex >= 0)
                 {
                     colTwo = string.Format(" or  {0} {1} @value2 ", colLists[Col2comboBox.Text], opraters[Oprater2comboBox.Text]);
-                    parameters.Add(new MySqlParameter("@value2", Col2textBox.Text));
+                    parameters.Add(new MySqlParameter("@value2", opraters[Oprater2comboBox.Text] == "like" ? "%" + Col2textBox.Text + "%" : Col2textBox.Text));
                 }
 
             }

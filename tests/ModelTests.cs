@@ -50,8 +50,8 @@ namespace ellanix.Tests
             var search = new ModelSearchForm();
             search.Show();
             Ui.Get<ComboBox>(search, "Col1comboBox").SelectedItem = "品牌";
-            Ui.Get<ComboBox>(search, "Oprater1comboBox").SelectedItem = "等于";
-            Ui.Get<TextBox>(search, "Col1textBox").Text = "NB";
+            Ui.Get<ComboBox>(search, "Oprater1comboBox").SelectedItem = "包含";
+            Ui.Get<TextBox>(search, "Col1textBox").Text = "N";
             Ui.Click(search, "OKbutton_Click");
             Assert.Equal(new[] { "585", "586" }, Ui.Get<System.Collections.Generic.List<ModelSearch>>(search, "ModelSearchList").Select(x => x.modelNumber).OrderBy(x => x));
 
@@ -59,7 +59,7 @@ namespace ellanix.Tests
             Assert.True(Ui.Get<RadioButton>(search, "AndradioButton").Checked);
             Ui.Get<ComboBox>(search, "Col2comboBox").SelectedItem = "品名";
             Ui.Get<ComboBox>(search, "Oprater2comboBox").SelectedItem = "包含";
-            Ui.Get<TextBox>(search, "Col2textBox").Text = "%扣%";
+            Ui.Get<TextBox>(search, "Col2textBox").Text = "扣";
             Ui.Click(search, "OKbutton_Click");
             Assert.Equal(new[] { "586" }, Ui.Get<System.Collections.Generic.List<ModelSearch>>(search, "ModelSearchList").Select(x => x.modelNumber));
 

@@ -37,6 +37,20 @@ namespace ellanix.Tests
             Ui.Get<MaskedTextBox>(form, "maskedTextBoxUserPwd2").Text = "pw2";
             Ui.Click(form, "buttonModify_Click");
             Assert.Equal("clerk2/pw2", Db.Scalar("SELECT concat(userName, '/', pwd) FROM user WHERE userNumber = '002'"));
+            form.Close();
+
+            // A rename with both password boxes left empty keeps the password.
+            form = new UserManager();
+            form.Show();
+            tree = Ui.Get<TreeView>(form, "treeViewUser");
+            tree.SelectedNode = tree.Nodes[0].Nodes["002"];
+            Ui.Get<MaskedTextBox>(form, "maskedTextBoxUserName").Text = "clerk3";
+            Ui.Click(form, "buttonModify_Click");
+            Assert.Equal("clerk3/pw2", Db.Scalar("SELECT concat(userName, '/', pwd) FROM user WHERE userNumber = '002'"));
+            Ui.Get<MaskedTextBox>(form, "maskedTextBoxUserNumber").Text = "009";
+            Assert.Equal(new[] { "此編號用戶不存在，請重新輸入..." }, Ui.Answer(() => Ui.Click(form, "buttonModify_Click")));
+            Assert.Equal(new[] { "你確認要刪除此用戶碼？", "此編號用戶不存在，請重新輸入..." }, Ui.Answer(() => Ui.Click(form, "buttonDelete_Click"), "Yes", "OK"));
+            Ui.Get<MaskedTextBox>(form, "maskedTextBoxUserNumber").Text = "002";
 
             Ui.Get<CheckBox>(form, "checkBoxDeleteShow").CheckState = CheckState.Checked;
             Assert.True(Ui.Get<Button>(form, "buttonDelete").Visible);

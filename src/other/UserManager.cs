@@ -85,6 +85,9 @@ namespace ellanix.other
         {
             maskedTextBoxUserNumber.Text = CurUser.userNumber;
             maskedTextBoxUserName.Text = CurUser.userName;
+            // The stored password is not shown; boxes left empty keep it on modify.
+            maskedTextBoxUserPwd.Text = "";
+            maskedTextBoxUserPwd2.Text = "";
         }
 
         private void buttonNew_Click(object sender, EventArgs e)
@@ -164,14 +167,22 @@ namespace ellanix.other
 
                 WeltaDexEntities MySql = new WeltaDexEntities();
 
-                user tempuser = MySql.users.Where(x => x.userNumber == this.CurUser.userNumber).First();
+                user tempuser = MySql.users.Where(x => x.userNumber == this.CurUser.userNumber).FirstOrDefault();
+                if (tempuser == null)
+                {
+                    MessageBox.Show("此編號用戶不存在，請重新輸入...");
+                    return;
+                }
 
                 tempuser.userName = CurUser.userName;
-                tempuser.pwd = CurUser.pwd;
+                if (CurUser.pwd.Length > 0)
+                {
+                    tempuser.pwd = CurUser.pwd;
+                }
 
                 MySql.SaveChanges();
 
-                this.treeViewUser.SelectedNode.Text = this.maskedTextBoxUserName.Text;
+                this.treeViewUser.Nodes[0].Nodes[this.CurUser.userNumber].Text = this.maskedTextBoxUserName.Text;
 
             }
             else
@@ -191,7 +202,12 @@ namespace ellanix.other
 
                 WeltaDexEntities MySql = new WeltaDexEntities();
 
-                user tempuser = MySql.users.Where(x => x.userNumber == this.CurUser.userNumber).First();
+                user tempuser = MySql.users.Where(x => x.userNumber == this.CurUser.userNumber).FirstOrDefault();
+                if (tempuser == null)
+                {
+                    MessageBox.Show("此編號用戶不存在，請重新輸入...");
+                    return;
+                }
 
                 MySql.users.Remove(tempuser);
                 MySql.SaveChanges();
