@@ -59,6 +59,18 @@ namespace ellanix.Tests
             Assert.Contains("product: 後跟片  730", report);
             Assert.Contains("M8#\t5\t\t(L:6-R:4)\t0.06\t0.3", report);
             Assert.Contains("合計：\t15\t\t0.8", report);
+
+            // With no printer here, printing stops in PrintDocument.Print, after the page render.
+            Assert.Throws<System.Drawing.Printing.InvalidPrinterException>(() => Ui.Click(form, "buttonPrintCur_Click"));
+            var page = Assert.Single(Ui.Get<List<System.IO.Stream>>(form, "m_streams"));
+            Ui.Click(form, "printDocument1_EndPrint");
+            Assert.False(page.CanRead);
+
+            // A note of a mould added after the form opened.
+            Db.Exec("INSERT INTO model (modelNumber, rawMaterial, unit) VALUES ('731', 'PVC', '雙')");
+            Db.Exec("UPDATE orderList SET modelNumber = '731' WHERE orderGUID = 'HF001'");
+            Ui.Click(form, "dataGridView1_CellContentClick");
+            Assert.Contains("product: 後跟片  731", ProductionOrderTests.Report(form));
             main.Close();
         }
     }

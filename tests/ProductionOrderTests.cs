@@ -95,6 +95,14 @@ namespace ellanix.Tests
             {
                 Assert.True(metafile.Width > 1000);
             }
+            Ui.Click(form, "printDocument1_EndPrint");
+            Assert.False(page.CanRead);
+
+            // A notice of a mould added after the form opened.
+            Db.Exec("INSERT INTO model (modelNumber, rawMaterial, unit) VALUES ('731', 'PVC', '雙')");
+            Db.Exec("UPDATE productionOrder SET modelNumber = '731' WHERE manufactureNumber = 'M001'");
+            Ui.Click(form, "dataGridView1_DoubleClick");
+            Assert.Contains("rawMaterial: PVC", Report(form));
             main.Close();
         }
 
@@ -108,15 +116,19 @@ namespace ellanix.Tests
             Db.Exec("INSERT INTO productionOrder (manufactureNumber, orderGUID, printDate) VALUES ('M009', 'HF009', now())");
             MainWindow main = StartTests.LogIn("admin", "admin");
             var form = OtherTests.Open<FormMaterialQuery>(main, "MaterialQueryToolStripMenuItem");
+            // Leaving the value boxes before choosing a column and operator sets no condition.
+            Ui.Click(form, "textBoxCol1_Leave");
+            Ui.Click(form, "comboBoxCol2_Enter");
+            Ui.Click(form, "textBoxCol2_Leave");
             Assert.Equal(new[] { "條件設置不合理，請正確設定查詢條件!" }, Ui.Answer(() => Ui.Click(form, "buttonSerach_Click")));
 
             Ui.Get<ComboBox>(form, "comboBoxCol1").SelectedItem = "模具代號";
-            Ui.Get<ComboBox>(form, "comboBoxOprater1").SelectedItem = "等于";
-            Ui.Get<TextBox>(form, "textBoxCol1").Text = "730";
+            Ui.Get<ComboBox>(form, "comboBoxOprater1").SelectedItem = "包含";
+            Ui.Get<TextBox>(form, "textBoxCol1").Text = "73";
             Ui.Click(form, "textBoxCol1_Leave");
             Ui.Get<ComboBox>(form, "comboBoxGroupLists").SelectedItem = "訂單號碼";
             Ui.Get<CheckBox>(form, "checkBoxGroupFlag").Checked = true;
-            Ui.Click(form, "buttonSerach_Click");
+            Assert.Empty(Ui.Answer(() => Ui.Click(form, "buttonSerach_Click")));
             var rows = Ui.Get<List<MaterialQuery>>(form, "materialQueries");
             Assert.Equal(new[] { "HF001:15:0.8", "HF002:15:0.8" }, rows.ConvertAll(r => r.orderNumber + ":" + r.totalNumbers + ":" + System.Math.Round(r.dosage.Value, 3)));
 

@@ -39,8 +39,7 @@ namespace ellanix.ProductionOrder
             DiccolLists.Add("使用物料", "materialName");
             DiccolLists.Add("制單打印日期", "printDate");
             DiccolLists.Add("ID號", "orderGUID");
-            // The value is bound unchanged, so without % or _ the like operator matches only the
-            // whole value.
+            // The value of a like condition is bound inside %, so it matches part of a value.
             Dicopraters.Add("包含", "like");
             Dicopraters.Add("等于", "=");
             Dicopraters.Add("大于", ">");
@@ -106,7 +105,7 @@ namespace ellanix.ProductionOrder
         {
             try
             {
-                if (comboBoxGroupLists.Items.Count <=0)
+                if (comboBoxGroupLists.Text.Length <=0)
                 {
                     comboBoxGroupLists.Text = comboBoxGroupLists.Items[0].ToString();
                 }
@@ -125,10 +124,14 @@ namespace ellanix.ProductionOrder
         private void textBoxCol1_Leave(object sender, EventArgs e)
         {
             // Only the column name and operator come from the fixed dictionaries; the typed value
-            // is bound as @value1. Text in either combo box that is not a dictionary key throws
-            // KeyNotFoundException.
+            // is bound as @value1. Until both combo boxes hold a dictionary key there is no
+            // condition.
+            if (!DiccolLists.ContainsKey(comboBoxCol1.Text) || !Dicopraters.ContainsKey(comboBoxOprater1.Text))
+            {
+                return;
+            }
             ifstr1 = string.Format("where {0}  {1} @value1",DiccolLists[comboBoxCol1.Text],Dicopraters[comboBoxOprater1.Text]);
-            value1 = textBoxCol1.Text;
+            value1 = Dicopraters[comboBoxOprater1.Text] == "like" ? "%" + textBoxCol1.Text + "%" : textBoxCol1.Text;
         }
 
         private void textBoxCol2_Leave(object sender, EventArgs e)
@@ -141,10 +144,15 @@ namespace ellanix.ProductionOrder
             {
                 ifjoinStr = "or";
             }
-            // ifjoinStr keeps its last value if neither radio button is checked.
+            // ifjoinStr keeps its last value if neither radio button is checked. Until both combo
+            // boxes hold a dictionary key there is no second condition.
+            if (!DiccolLists.ContainsKey(comboBoxCol2.Text) || !Dicopraters.ContainsKey(comboBoxOprater2.Text))
+            {
+                return;
+            }
             ifstr2 = string.Format("{0}  {1} {2}  @value2", ifjoinStr, DiccolLists[comboBoxCol2.Text], 
                 Dicopraters[comboBoxOprater2.Text]);
-            value2 = textBoxCol2.Text;
+            value2 = Dicopraters[comboBoxOprater2.Text] == "like" ? "%" + textBoxCol2.Text + "%" : textBoxCol2.Text;
         }
         private void InitDataGridView1() 
         {

@@ -65,8 +65,8 @@ namespace ellanix.ProductionOrder
                 List<orderSizeList> osl = db.Database.SqlQuery<orderSizeList>("select * from orderSizeList where orderGUID = @orderGUID ; ", new MySqlParameter("@orderGUID", pro.orderGUID)).ToList();
                 foreach (model m in db.Database.SqlQuery<model>("select * from model;").ToList())
                 {
-                    // Throws ArgumentException if two model rows share a modelNumber. DicModel is
-                    // filled only here, so models added after the form opens are not seen.
+                    // Throws ArgumentException if two model rows share a modelNumber. A model added
+                    // after the form opens is read when a notice of it is previewed.
                     DicModel.Add(m.modelNumber, m);
                 }
 
@@ -166,6 +166,7 @@ namespace ellanix.ProductionOrder
                         labelState.Refresh();
                     }
                 }
+                labelState.Text = string.Format("待打印列表：(共有{0}條)", cc);
             }
 
         }
@@ -221,6 +222,10 @@ namespace ellanix.ProductionOrder
                 // Only the order being previewed is kept.
                 DicOrderSizeList.Clear();
                 DicOrderSizeList.Add(pro.orderGUID, osl);
+                if (!DicModel.ContainsKey(pro.modelNumber))
+                {
+                    DicModel.Add(pro.modelNumber, db.models.Where(x => x.modelNumber == pro.modelNumber).FirstOrDefault());
+                }
 
                 reportViewer1.LocalReport.DataSources.Clear();
 
@@ -359,6 +364,7 @@ namespace ellanix.ProductionOrder
             float aa = Convert.ToSingle(pageImage.Height) / Convert.ToSingle(pageImage.Width);
             float height = (int)(Convert.ToSingle(e.PageSettings.PrinterSettings.DefaultPageSettings.PaperSize.Width -20) * aa)-20;
             e.Graphics.DrawImage(pageImage, new Rectangle(0, 20, e.PageSettings.PrinterSettings.DefaultPageSettings.PaperSize.Width-20, (int)height), new Rectangle(0, 0, pageImage.Width, pageImage.Height), GraphicsUnit.Pixel);
+            pageImage.Dispose();
 
                 m_currentPageIndex++;
                 // Printing stops after the last rendered page.
@@ -439,11 +445,15 @@ namespace ellanix.ProductionOrder
         }
 
         /// <summary>
-        /// Deletes every file in the temp folder, not only this job's pages. Any failure is
-        /// ignored, so the print still ends normally.
+        /// Closes this job's page streams, then deletes every file in the temp folder, not only
+        /// this job's pages. Any failure is ignored, so the print still ends normally.
         /// </summary>
         private void printDocument1_EndPrint(object sender, PrintEventArgs e)
         {
+            foreach (Stream stream in m_streams)
+            {
+                stream.Close();
+            }
             try
             {
                 foreach (string s in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory + "\\temp"))

@@ -94,6 +94,11 @@ namespace ellanix.deliveryManager
                 dt_details1.Rows.Add("合計：", (DicOrderSizeList[curDelivery.orderGUID].Sum(x => (Convert.ToSingle(x.leftFootNumbers) + Convert.ToSingle(x.rightFootNumbers)) / 2)), "", DicOrderSizeList[curDelivery.orderGUID].Sum(x => x.dosageForThisSize));
 
                 string modelNumber = dbContext.orderLists.Where(x => x.orderGUID == curDelivery.orderGUID).FirstOrDefault().modelNumber;
+                // A model added after the form opened is read now.
+                if (!DicModel.ContainsKey(modelNumber))
+                {
+                    DicModel.Add(modelNumber, dbContext.models.Where(x => x.modelNumber == modelNumber).FirstOrDefault());
+                }
 
                 // The name must match the dataset name in the report definition.
                 ReportDataSource rds = new ReportDataSource("DataSet1", dt_details1);
@@ -298,6 +303,7 @@ namespace ellanix.deliveryManager
             // 807×1.414−20 ≈ 1121.
             int height = (int)(Convert.ToSingle(ev.PageSettings.PrinterSettings.DefaultPageSettings.PaperSize.Width - 20) * rate) - 20;
             ev.Graphics.DrawImage(pageImage, new Rectangle(0, 0, ev.PageSettings.PrinterSettings.DefaultPageSettings.PaperSize.Width - 20, height), new Rectangle(0, 0, pageImage.Width, pageImage.Height), GraphicsUnit.Pixel);
+            pageImage.Dispose();
             //按实际比例，设置打印边界
             m_currentPageIndex++;
             // PrintPage runs again while this is true, once per rendered page stream.
@@ -317,6 +323,11 @@ namespace ellanix.deliveryManager
 
         private void printDocument1_EndPrint(object sender, PrintEventArgs e)
         {
+            // The page streams are closed first, so their files can be deleted.
+            foreach (Stream stream in m_streams)
+            {
+                stream.Close();
+            }
             try
             {
                 //清除 文件
