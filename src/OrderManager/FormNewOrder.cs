@@ -213,8 +213,8 @@ namespace ellanix.OrderManager
                 orderModelSizeSmalls.Clear();
                 int index = 0;
 
-                // A model number not in the dictionary throws here. The catch then blanks only the
-                // product name.
+                // A model number not in the dictionary throws here. The catch then blanks the
+                // product name and shows the emptied size list.
                 foreach (modelSize row in dicModelSizes[comboBoxModelNumber.Text])
                 {
                     index++;
@@ -246,6 +246,7 @@ namespace ellanix.OrderManager
             {
                 textBoxProduct.Text = "";
                 textBoxProduct.Refresh();
+                InitDataGridView1();
             }
         }
 
@@ -398,10 +399,11 @@ namespace ellanix.OrderManager
 
                 return true;
             }
-            catch
+            catch (Exception ex)
             {
-                // Any exception, including an unknown combo key or model number, returns false.
-                // The caller then shows no message and keeps the inputs.
+                // Any exception, including an unknown combo key or model number, is shown and
+                // returns false. The caller then keeps the inputs.
+                MessageBox.Show("保存失敗：" + ex.Message);
                 return false;
             }
         }

@@ -279,8 +279,6 @@ namespace ellanix.OrderManager
 
         private void dataGridView2_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            orderStateChangeFlag = false;
-            orderSizeChangeFlag = false;
             // OrderListSmall carries no GUID, so the full order is found by comparing the shown
             // fields. When two orders agree on all of them, the first match wins.
             var curOrderListSmall = orderListSmalls[dataGridView2.CurrentRow.Index];
@@ -294,11 +292,19 @@ namespace ellanix.OrderManager
                             && x.modelNumber == curOrderListSmall.modelNumber
                               && x.customereName == curOrderListSmall.customereName
                             && x.orderType == curOrderListSmall.orderType).FirstOrDefault();
+            // The blank row shown before a search is no order.
+            if (theOrderList == null)
+            {
+                return;
+            }
             // This throws if the order's model number was not among the models loaded when the
             // form opened.
             curModel = dicModels[theOrderList.modelNumber];
             orderGUIDstr = theOrderList.orderGUID;
             orderToCtr(theOrderList);
+            // Reset after the controls are filled, whose change events set the flags too.
+            orderStateChangeFlag = false;
+            orderSizeChangeFlag = false;
             // The opened order leaves the visible list but stays in dicOrderLists and
             // dicOrderSizes. The grid is unbound before the removal, and the count label keeps the
             // search total.
@@ -352,10 +358,16 @@ namespace ellanix.OrderManager
         private bool CtrTextToOrder()
         {
             using (var db=new WeltaDexEntities())
+            using (var transaction = db.Database.BeginTransaction())
             {
                 // An order must have been opened first; orderGUIDstr stays empty until a row in
                 // the search list is double-clicked.
                 var theOrderList = db.orderLists.Where(x => x.orderGUID == this.orderGUIDstr).FirstOrDefault();
+                if (theOrderList == null)
+                {
+                    MessageBox.Show("請先雙擊列表中要修改的訂單!");
+                    return false;
+                }
                 theOrderList.product=textBoxProduct.Text;
                 theOrderList.purchase=maskedTextBoxPurchase.Text;
                 theOrderList.orderNumber=maskedTextBoxOrderNumber.Text;
@@ -428,12 +440,13 @@ namespace ellanix.OrderManager
 
                     }
                 }
-                // The raw SQL above has already run by the time this saves the order fields and
-                // the new size rows.
+                // The raw SQL above runs in the same transaction, so a failure before the commit
+                // keeps the stored states and size rows.
                 db.SaveChanges();
+                transaction.Commit();
             }
 
-            // This method only returns true; failures surface as exceptions.
+            // Failures surface as exceptions.
             return true;
 
         }
@@ -544,15 +557,19 @@ namespace ellanix.OrderManager
 
         private void comboBoxModelNumber_Leave(object sender, EventArgs e)
         {
+            // Leaving the model box unchanged keeps the sizes and quantities in the grid.
+            if (comboBoxModelNumber.Text == curModel.modelNumber && orderModelSizeSmalls.Count > 0)
+            {
+                return;
+            }
             try
             {
-                // Leaving the model box always rebuilds the size grid with every size of the model
-                // at zero. This drops entered quantities even when the model is unchanged, and it
-                // does not set orderSizeChangeFlag.
+                // Leaving the model box with another model rebuilds the size grid with every size
+                // of the model at zero. It does not set orderSizeChangeFlag.
                 orderModelSizeSmalls.Clear();
                 var index = 0;
-                // An unknown model throws here. The catch then leaves the size list emptied
-                // without rebinding the grid, keeps the previous curModel and clears the product.
+                // An unknown model throws here. The catch then shows the emptied size list, keeps
+                // the previous curModel and clears the product.
                 foreach (var row in dicModelSizes[comboBoxModelNumber.Text])
                 {
                     index++;
@@ -579,6 +596,7 @@ namespace ellanix.OrderManager
             {
                 textBoxProduct.Text = "";
                 textBoxProduct.Refresh();
+                InitDataGridView1();
             }
            
         }
