@@ -3,6 +3,7 @@ using ellanix.lib;
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.Entity;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -183,7 +184,8 @@ namespace ellanix.OrderManager
                     foreach (importList i in curImportListList)
                     {
                         int flag = 0;
-                        List<sourceData> curerrorSourData = context.sourceDatas.Where(y => y.orderGUID == i.orderGUID).ToList();
+                        // Only the rows still unresolved; the converted ones keep their sizes.
+                        List<sourceData> curerrorSourData = context.sourceDatas.Where(y => y.orderGUID == i.orderGUID && y.stateflag < 0).ToList();
 
                         foreach (sourceData j in curerrorSourData)
                         {
@@ -192,9 +194,9 @@ namespace ellanix.OrderManager
                             // The parsed style and size are used as regex patterns rather than
                             // literal text. An empty style matches every style, and the '.' in a
                             // size such as 24.5 matches any character.
-                            List<modelSize> curModelSizes = mModelSizes.Where(z => Regex.IsMatch(z.style, curSour.stypeStr) && Regex.IsMatch(z.size, curSour.sizeStr)).ToList();
+                            List<modelSize> curModelSizes = mModelSizes.Where(z => SourOrderMainInfo.IsMatch(z.style, curSour.stypeStr) && Regex.IsMatch(z.size, curSour.sizeStr)).ToList();
                             modelSize curModelSizes1 = null;
-                            if (curModelSizes == null)
+                            if (curModelSizes.Count == 0)
                             {
                                 char splitChar = '-';
                                 string[] tempSize = curSour.sizeStr.Split(splitChar);
@@ -208,7 +210,7 @@ namespace ellanix.OrderManager
                                     curModelSizes = mModelSizes.Where(k => Regex.IsMatch(k.size, tempSize[0]) || Regex.IsMatch(k.size, tempSize[1])).ToList();
                                     if (curModelSizes.Count() > 1)
                                     {
-                                        curModelSizes = mModelSizes.Where(l => Regex.IsMatch(j.size, tempSize[0]) && Regex.IsMatch(l.size, tempSize[1])).ToList();
+                                        curModelSizes = mModelSizes.Where(l => Regex.IsMatch(l.size, tempSize[0]) && Regex.IsMatch(l.size, tempSize[1])).ToList();
                                         if (curModelSizes != null)
                                         {
                                             curModelSizes1 = curModelSizes.FirstOrDefault();
@@ -223,11 +225,11 @@ namespace ellanix.OrderManager
                             {
                                 curModelSizes1 = curModelSizes.FirstOrDefault();
                             }
-                            // With several candidates, the first size of the whole model whose
-                            // style contains a literal '+' is chosen, or else the first candidate.
+                            // With several candidates, the first candidate whose style contains a
+                            // literal '+' is chosen, or else the first candidate.
                             if (curModelSizes.Count() > 1)
                             {
-                                curModelSizes1 = mModelSizes.Where(m => Regex.IsMatch(m.style, @"\+")).FirstOrDefault();
+                                curModelSizes1 = curModelSizes.Where(m => Regex.IsMatch(m.style, @"\+")).FirstOrDefault();
                                 if (curModelSizes1 == null)
                                 {
                                     curModelSizes1 = curModelSizes[0];
@@ -287,9 +289,9 @@ namespace ellanix.OrderManager
                             label1.Refresh();
                         }
 
-                        // The order header is copied from the first source row of the batch. sql3
-                        // only returns batches that have at least one sourceData row, so index 0
-                        // exists.
+                        // The order header is copied from the first unresolved source row of the
+                        // batch. sql3 only returns batches that have at least one such row, so
+                        // index 0 exists.
                         orderList newOrdelList = new orderList();
                         newOrdelList.product = mModel.product;
                         newOrdelList.purchase = curerrorSourData[0].purchase;
@@ -310,7 +312,9 @@ namespace ellanix.OrderManager
                     abnormalModel curabnormalModel = new abnormalModel();
                     curabnormalModel.sourDataModelNumber= sourOrderMainInfo.modelnumberStr;
                     curabnormalModel.okModelNumber= modelNumber;
-                        if (!context.abnormalModels.ToList().Contains(curabnormalModel))
+                        // Stored mappings and those added for earlier batches of this run both count.
+                        context.abnormalModels.Load();
+                        if (!context.abnormalModels.Local.Any(x => x.sourDataModelNumber == curabnormalModel.sourDataModelNumber && x.okModelNumber == curabnormalModel.okModelNumber && x.okModelSize == null))
                     {
                         context.abnormalModels.Add(curabnormalModel);
                     }
@@ -321,7 +325,9 @@ namespace ellanix.OrderManager
                         // size.
                         i.stateflag = 1;
                     }    
-                        if (!context.orderLists.ToList().Contains(newOrdelList))
+                        // A batch that already has an order header gets the new one in its place.
+                        orderList oldOrderList = context.orderLists.Where(x => x.orderGUID == newOrdelList.orderGUID).FirstOrDefault();
+                        if (oldOrderList == null)
                         {
                             context.orderLists.Add(newOrdelList);
                            
@@ -329,7 +335,7 @@ namespace ellanix.OrderManager
                         }
                         else
                         {
-                            context.orderLists.Remove(newOrdelList);
+                            context.orderLists.Remove(oldOrderList);
                             context.orderLists.Add(newOrdelList);
                         }
                     }
@@ -431,16 +437,16 @@ namespace ellanix.OrderManager
                         new MySqlParameter("@orderType", Regex.IsMatch(row.orderType, @"[追]|[加]|[補]") ? 1 : 0),
                         new MySqlParameter("@orderDate", Convert.ToDateTime(row.orderDate).ToString("yyyy-MM-dd")),
                         new MySqlParameter("@sourModelNumber", modelnumberStr)).FirstOrDefault();
-                    modelSize curModelSizes2 = mModelSizes.Where(x =>Regex.IsMatch( x.style , stypeStr)&& Regex.IsMatch(x.size , sizeStr)
+                    modelSize curModelSizes2 = mModelSizes.Where(x =>SourOrderMainInfo.IsMatch( x.style , styleStr)&& Regex.IsMatch(x.size , sizesStr)
                     && x.modelNumber== ModelStr ).FirstOrDefault();
                     if (curModelSizes2==null)
                     {
                         char splitChar = '-';
-                        string[] tempSize = sizeStr.Split(splitChar);
+                        string[] tempSize = sizesStr.Split(splitChar);
                        curModelSizes2 = mModelSizes.Where(x => {
-                            if (Regex.IsMatch(x.style, stypeStr))
+                            if (SourOrderMainInfo.IsMatch(x.style, styleStr))
                             {
-                                if (Regex.IsMatch(x.size, tempSize[0])|| Regex.IsMatch(x.size, tempSize[1]))
+                                if (Regex.IsMatch(x.size, tempSize[0])|| Regex.IsMatch(x.size, tempSize.Last()))
                                 {
                                     return x.modelNumber == ModelStr;
                                 }
@@ -481,6 +487,7 @@ namespace ellanix.OrderManager
                         NeworderSizeList.orderDate = row.orderDate;
                         NeworderSizeList.orderGUID = curOrderGUID;
                         context.orderSizeLists.Add(NeworderSizeList);
+                        context.sourceDatas.Find(row.id).stateflag = 1;
                         errorSourDataSmalls.Remove(errorSourDataSmalls.Where(x => x.layoutNumber == row.layoutNumber && Regex.IsMatch(x.materialName,modelnumberStr) && x.size == row.size).FirstOrDefault());
 
                         InitDataGridView1();
@@ -493,6 +500,7 @@ namespace ellanix.OrderManager
                 if (mModel.modelAlias.Length == 0)
                 {
                     mModel.modelAlias = sourModelnumberStr;
+                    context.SaveChanges();
                 }
               
             }
@@ -619,15 +627,16 @@ namespace ellanix.OrderManager
                 if (flage2== 0)
                 {
                     context.orderLists.Add(newOrdelList);
+                }
                   
-                    // This reads stored rows. The stateflag change to curErrorSourData above is
-                    // not yet saved at this point.
-                    if(context.sourceDatas.Where(x => x.orderGUID == curImportList.orderGUID && x.stateflag < 0).ToList().Count()==0) {
+                    // This reads stored rows, so it leaves out curErrorSourData, whose stateflag
+                    // change above is not yet saved at this point.
+                    if(context.sourceDatas.Where(x => x.orderGUID == curImportList.orderGUID && x.stateflag < 0 && x.id != curErrorSourData.id).ToList().Count()==0) {
                         
 
                         curImportList.stateflag = 1;
                     }    
-                }
+
                 context.SaveChanges();
                 MessageBox.Show("處理成功！");
             }

@@ -58,7 +58,7 @@ namespace ellanix.OrderManager
         Dictionary<string, string> DictUsers = new Dictionary<string, string>();
         Dictionary<string, string> DictCustomers = new Dictionary<string, string>();
 
-        private void buttonOK_Click(object sender, EventArgs e)
+        private async void buttonOK_Click(object sender, EventArgs e)
         {
             if (comboBoxUserName.Text.Length == 0 || comboBoxCustormerName.Text.Length == 0 || string.IsNullOrEmpty(sourFile))
             {
@@ -68,11 +68,19 @@ namespace ellanix.OrderManager
             userName = comboBoxUserName.Text;
             customerName = comboBoxCustormerName.Text;
             toolStripStatusLabel1.Text = "正在讀取...";
+            // The import runs on a worker while the form stays responsive; OK waits for its end.
+            buttonOK.Enabled = false;
             Task<string> task = new Task<string>(() => { return ImportData(sourFile); });
             task.Start();
-            Task.WaitAll(task);
-            string wxinfo = task.Result;
-            toolStripStatusLabel1.Text = wxinfo;
+            try
+            {
+                string wxinfo = await task;
+                toolStripStatusLabel1.Text = wxinfo;
+            }
+            finally
+            {
+                buttonOK.Enabled = true;
+            }
 
 
         }
@@ -99,7 +107,7 @@ namespace ellanix.OrderManager
                 foreach (DataRow ld in query)
                 {
                     string info = string.Format("源文件中有{0}條數據需讀入，正在讀入第{1}條記錄，還剩下{2}條記錄等待導入，請耐心等侍...", drsCount, (count_conY + 1), (drsCount - count_conY - 1));
-                    toolStripStatusLabel1.Text = info;
+                    this.Invoke((Action)(() => toolStripStatusLabel1.Text = info));
 
                     //分解鞋腔的型號,這個非常專業
                     string materialName = Convert.ToString(ld[15]);
@@ -118,10 +126,12 @@ namespace ellanix.OrderManager
                         modelName = Regex.Match(Convert.ToString(ld[15]).Replace(" ", ""), @"((^\S*?\(\S?\))|(^\S\S*?))(?=[\u4e00-\u9fa5]+?)").Value;
                     }
 
+                    // An empty order date cell is allowed and gives no date.
+                    DateTime? orderDate = Convert.ToString(ld[6]).Length > 0 ? Convert.ToDateTime(ld[6]) : (DateTime?)null;
                     int intSelect = listData.Where(
                                      db =>
                                    {
-                                       if (db.layoutNumber == Convert.ToString(ld[8]) && db.orderDate == Convert.ToDateTime(ld[6]))
+                                       if (db.layoutNumber == Convert.ToString(ld[8]) && db.orderDate == orderDate)
                                        {
                                            if (db.orderType == Convert.ToString(ld[10]) && db.materialName == materialName && db.size == System.Convert.ToString(ld[20]))
                                            {
@@ -158,7 +168,7 @@ namespace ellanix.OrderManager
                             importLis.userNumber = userName;
                             importLis.customerName = customerName;
                             importLis.orderType =System.Text.RegularExpressions.Regex.IsMatch(Convert.ToString(ld[10]), "追加") ? 1 : 0;
-                            importLis.orderDate = Convert.ToDateTime(ld[6]);
+                            importLis.orderDate = orderDate;
                             importLis.orderGUID = guidID;
                             importLis.sourModelNumber = modelName;
                             importLis.stateflag = 0;
@@ -169,6 +179,13 @@ namespace ellanix.OrderManager
                             ent.importLists.Add(importLis);
                             ent.SaveChanges();
                             addCount++;
+                        }
+                        else
+                        {
+                            // A line of an order imported before joins that order.
+                            int orderType = Regex.IsMatch(Convert.ToString(ld[10]), "追加") ? 1 : 0;
+                            string purchase = Convert.ToString(ld[4]);
+                            guidID = ent.importLists.Where(x => x.layoutNumber == orderNumberLayout && x.orderType == orderType && x.orderDate == orderDate && x.materialName == materialName && x.purchase == purchase).Select(x => x.orderGUID).FirstOrDefault();
                         }
                         //讀入源文件
                         sourceData SourDat = new sourceData();
@@ -212,7 +229,7 @@ namespace ellanix.OrderManager
                         SourDat.stateflag = 0;
                         SourDat.orderGUID = guidID;
                         List<sourceData> sdss = ent.sourceDatas.ToList();
-                        if (sdss.Contains(SourDat))
+                        if (sdss.Any(x => x.layoutNumber == SourDat.layoutNumber && x.orderDate == SourDat.orderDate && x.orderType == SourDat.orderType && x.materialName == SourDat.materialName && x.size == SourDat.size && x.totalMoney == SourDat.totalMoney))
                             count_Weicong++;
                         else
                         {
@@ -224,7 +241,7 @@ namespace ellanix.OrderManager
                     ent.SaveChanges();
                     st.Stop();
                     string _s = string.Format("這批訂單共有{0}條記錄，共有訂單{1}張，讀取用時{2}毫秒,有{3}條重復，存入{4}條記錄。", drs.Count(), addCount, st.ElapsedMilliseconds, count_Weicong, count_conY);
-                    MessageBox.Show("讀入完成...");
+                    this.Invoke((Action)(() => MessageBox.Show("讀入完成...")));
                     return _s;
                 }
         }

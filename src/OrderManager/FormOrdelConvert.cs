@@ -123,9 +123,9 @@ namespace ellanix.OrderManager
 						foreach (var y in sourceDataList) {
 							iFd++;
 							curSour = curSour.getSourOrderMainInfo(y);
-							List<modelSize> curSizeList = modelSizes.Where(z => Regex.IsMatch(z.style, curSour.stypeStr) && Regex.IsMatch(z.size, curSour.sizeStr)).ToList();
+							List<modelSize> curSizeList = modelSizes.Where(z => SourOrderMainInfo.IsMatch(z.style, curSour.stypeStr) && Regex.IsMatch(z.size, curSour.sizeStr)).ToList();
 							modelSize curSize = null;
-							if (curSizeList == null) {
+							if (curSizeList.Count == 0) {
 								string[] tempSize = curSour.sizeStr.Split('-');
 								if (tempSize.Count() == 1) {
 									curSizeList = modelSizes.Where(j => Regex.IsMatch(j.size, tempSize[0])).ToList();
@@ -133,7 +133,7 @@ namespace ellanix.OrderManager
 								} else {
 									curSizeList = modelSizes.Where(k => Regex.IsMatch(k.size, tempSize[0]) || Regex.IsMatch(k.size, tempSize[1])).ToList();
 									if (curSizeList.Count() > 1) {
-										curSizeList = modelSizes.Where(l => Regex.IsMatch(y.size, tempSize[0]) && Regex.IsMatch(l.size, tempSize[1])).ToList();
+										curSizeList = modelSizes.Where(l => Regex.IsMatch(l.size, tempSize[0]) && Regex.IsMatch(l.size, tempSize[1])).ToList();
 										if (curSizeList != null) {
 											curSize = curSizeList.FirstOrDefault();
 										}
@@ -144,7 +144,7 @@ namespace ellanix.OrderManager
 							if (curSizeList.Count == 1) {
 								curSize = curSizeList.FirstOrDefault();
 							} else if (curSizeList.Count > 1) {
-								curSize = modelSizes.Where(m => Regex.IsMatch(m.style, "\\+")).FirstOrDefault();
+								curSize = curSizeList.Where(m => Regex.IsMatch(m.style, "\\+")).FirstOrDefault();
 								if (curSize == null) {
 									curSize = curSizeList[0];
 								}
@@ -177,7 +177,7 @@ namespace ellanix.OrderManager
 											Regex.IsMatch(y.orderType, "[追]|[加]|[補]") ? 1 : 0;
 									orderListSmallsError.Insert(0, orderListSmall);
 									this.DataGridView2Init();
-									y.stateflag = -2;
+									y.stateflag = -1;
 									this.iError++;
 									this.iNfdSize++;
 									this.labelError.Text = $"轉換失敗列表(共有{this.iError}个订单出错，其中无法识别模具的有{this.iNfd},无法识别段号的有{this.iNfdSize})";
@@ -225,7 +225,7 @@ namespace ellanix.OrderManager
 						newOrdelList.orderDate =sourceDataList[0].orderDate ;
 						newOrdelList.orderGUID = orderGUIDstr;
 						newOrdelList.paintflags=curSour.isPaint?1:0;
-						dicImportLists[orderGUIDstr].stateflag=1;
+						dicImportLists[orderGUIDstr].stateflag = sourceDataList.Any(x => x.stateflag == -1) ? -1 : 1;
 						if(!dbcontext.orderLists.ToList().Contains(newOrdelList))
 						{
 							dbcontext.orderLists.Add(newOrdelList);
@@ -367,13 +367,14 @@ namespace ellanix.OrderManager
 							newModelSize.size = sizeStr2;
 							curmodelSizes.Add(newModelSize);
 						}
-						// The parsed style and size are used as regular expressions. An empty
-						// style matches every stored style, "." matches any character, and a null
-						// stored style is compared as "". dictmodelNumber throws if a modelSize
-						// names a model that is not in models. The query is deferred, so the whole
-						// filter runs again on every Count() and Where below.
-						var curmodelsizeList = sizeSizeModel.Cast<modelSize>().Where(z => curmodelSizes.Cast<modelSize>().Where(s => (z.modelNumber.Contains(s.modelNumber) || dictmodelNumber[z.modelNumber].Contains(s.modelNumber))
-						                                                                 	&& Regex.IsMatch(z.style == null ? "" : z.style, s.style)
+						// The parsed number must equal the model number or its alias. The parsed
+						// style and size are used as regular expressions. An empty style matches
+						// every stored style, "." matches any character, and a null stored style is
+						// compared as "". dictmodelNumber throws if a modelSize names a model that
+						// is not in models. The query is deferred, so the whole filter runs again
+						// on every Count() and Where below.
+						var curmodelsizeList = sizeSizeModel.Cast<modelSize>().Where(z => curmodelSizes.Cast<modelSize>().Where(s => s.modelNumber.Length > 0 && (z.modelNumber == s.modelNumber || dictmodelNumber[z.modelNumber] == s.modelNumber)
+						                                                                 	&& SourOrderMainInfo.IsMatch(z.style == null ? "" : z.style, s.style)
 						                                                                 	&& Regex.IsMatch(z.size, s.size)).Any());
 						// The model of the first matching size row, in table order, becomes the
 						// order's model.
@@ -540,7 +541,7 @@ namespace ellanix.OrderManager
 								var sourModelSize = curmodelSizes.Where(x => x.id == row.id).FirstOrDefault();
 								modelSize curModelSize = new modelSize();
 								var tempSize = sourModelSize.size.Split('-');
-								var modelSizeList = curmodelsizeList.Where(x => Regex.IsMatch(x.size, sourModelSize.size) && (Regex.IsMatch(x.style == null ? "" : x.style, sourModelSize.style))).ToList();
+								var modelSizeList = curmodelsizeList.Where(x => Regex.IsMatch(x.size, sourModelSize.size) && (SourOrderMainInfo.IsMatch(x.style == null ? "" : x.style, sourModelSize.style))).ToList();
 								// When several sizes match, one whose style contains "+" is
 								// preferred, otherwise the first in table order.
 								if (modelSizeList.Count() > 1) {
@@ -565,7 +566,8 @@ namespace ellanix.OrderManager
 											&& x.sourDataModelStyle == sourOrderMainInfo.stypeStr
 											&& x.sourDataModelSize == sourOrderMainInfo.sizeStr).FirstOrDefault();
 									if (curAbnormalModel != null) {
-										curmodel = dbcontext.models.ToList().Where(x => x.modelNumber == curAbnormalModel.okModelNumber).FirstOrDefault();
+										// The corrected model holds for this line only.
+										model okModel = dbcontext.models.ToList().Where(x => x.modelNumber == curAbnormalModel.okModelNumber).FirstOrDefault();
 										curModelSize = dbcontext.modelSizes.ToList().Where(x => x.modelNumber == curAbnormalModel.okModelNumber
 												&& x.style == curAbnormalModel.okModelStyle
 												&& x.size == curAbnormalModel.okModelSize).FirstOrDefault();
@@ -595,13 +597,14 @@ namespace ellanix.OrderManager
 										orderListSmall.purchase = row.purchase;
 										orderListSmall.product = newOrdelList.product;
 										orderListSmall.recvOrderDate = dicImportLists[orderGUIDstr].importDate;
-										orderListSmall.materialName = curmodel.rawMaterial;
+										orderListSmall.materialName = okModel.rawMaterial;
 										orderListSmall.totalNumbers = row.totalNumbers;
-										orderListSmall.modelNumber = curmodel.modelNumber;
+										orderListSmall.modelNumber = okModel.modelNumber;
 										orderListSmall.customereName = dicImportLists[orderGUIDstr].customerName;
 										orderListSmall.orderType = newOrdelList.orderType;
 										this.orderListSmallsOK.Insert(0, orderListSmall);
 										this.DataGridView1Init();
+										row.stateflag = 1;
 										iFd++;
 										continue;
 									} else {

@@ -44,5 +44,21 @@ namespace ellanix.lib
         {
             return new SourOrderMainInfo(sour);
         }
+
+        /// <summary>
+        /// Regex.IsMatch with a parsed style as the pattern, so "(M)" matches "M". Text that is no
+        /// valid pattern, such as "+", is looked for as it stands.
+        /// </summary>
+        public static bool IsMatch(string input, string pattern)
+        {
+            try
+            {
+                return Regex.IsMatch(input, pattern);
+            }
+            catch (System.ArgumentException)
+            {
+                return input.Contains(pattern);
+            }
+        }
     }
 }
