@@ -629,14 +629,13 @@ namespace ellanix.OrderManager
                     context.orderLists.Add(newOrdelList);
                 }
                   
-                    // This reads stored rows, so it leaves out curErrorSourData, whose stateflag
-                    // change above is not yet saved at this point.
-                    if(context.sourceDatas.Where(x => x.orderGUID == curImportList.orderGUID && x.stateflag < 0 && x.id != curErrorSourData.id).ToList().Count()==0) {
-                        
+                // This reads stored rows, so it leaves out curErrorSourData, whose stateflag
+                // change above is not yet saved at this point.
+                if(context.sourceDatas.Where(x => x.orderGUID == curImportList.orderGUID && x.stateflag < 0 && x.id != curErrorSourData.id).ToList().Count()==0) {
+                    
 
-                        curImportList.stateflag = 1;
-                    }    
-
+                    curImportList.stateflag = 1;
+                }    
                 context.SaveChanges();
                 MessageBox.Show("處理成功！");
             }
