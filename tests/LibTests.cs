@@ -11,9 +11,9 @@ namespace ellanix.Tests
         public void SourOrderMainInfoParsesMaterialNameAndSize()
         {
             var info = new SourOrderMainInfo("NB585後跟片黑色", "(M)7T");
-            Assert.Equal(("585", "後跟片黑色", "(M)", "7.5", false), (info.modelnumberStr, info.colorStr, info.stypeStr, info.sizeStr, info.isPaint));
+            Assert.Equal(("585", "後跟片黑色", "(M)", "7.5", false), (info.modelnumberStr, info.colorStr, info.styleStr, info.sizeStr, info.isPaint));
             info = new SourOrderMainInfo().getSourOrderMainInfo(new sourceData { materialName = "247D後套飾片LOGO印刷", size = "US’7-8" });
-            Assert.Equal(("247D", "", "US", "7-8", true), (info.modelnumberStr, info.colorStr, info.stypeStr, info.sizeStr, info.isPaint));
+            Assert.Equal(("247D", "", "US", "7-8", true), (info.modelnumberStr, info.colorStr, info.styleStr, info.sizeStr, info.isPaint));
         }
 
         [Fact]

@@ -159,13 +159,13 @@ namespace ellanix.OrderManager
                     model mModel = context.models.Where(x => x.modelNumber == modelNumber).FirstOrDefault();
                     // The style clause is added only when a style was parsed. @style is still
                     // passed, and the query ignores it when the clause is absent.
-                    string stypeFlag = sourOrderMainInfo.stypeStr.Length == 0 ? "" : "and style like @style";
+                    string styleFlag = sourOrderMainInfo.styleStr.Length == 0 ? "" : "and style like @style";
                
-                    string sql1 = string.Format(@"select count(*) from modelSize where modelNumber=@modelNumber and size=@size {0} ;", stypeFlag);
+                    string sql1 = string.Format(@"select count(*) from modelSize where modelNumber=@modelNumber and size=@size {0} ;", styleFlag);
                     if (context.Database.SqlQuery<int>(sql1,
                         new MySqlParameter("@modelNumber", modelNumber),
                         new MySqlParameter("@size", sourOrderMainInfo.sizeStr),
-                        new MySqlParameter("@style", "%" + sourOrderMainInfo.stypeStr + "%")).FirstOrDefault() > 0)
+                        new MySqlParameter("@style", "%" + sourOrderMainInfo.styleStr + "%")).FirstOrDefault() > 0)
                 {
                     // The count only sets the status text. Matching below runs whether or not it
                     // is greater than 0.
@@ -194,7 +194,7 @@ namespace ellanix.OrderManager
                             // The parsed style and size are used as regex patterns rather than
                             // literal text. An empty style matches every style, and the '.' in a
                             // size such as 24.5 matches any character.
-                            List<modelSize> curModelSizes = mModelSizes.Where(z => SourOrderMainInfo.IsMatch(z.style, curSour.stypeStr) && Regex.IsMatch(z.size, curSour.sizeStr)).ToList();
+                            List<modelSize> curModelSizes = mModelSizes.Where(z => SourOrderMainInfo.IsMatch(z.style, curSour.styleStr) && Regex.IsMatch(z.size, curSour.sizeStr)).ToList();
                             modelSize curModelSizes1 = null;
                             if (curModelSizes.Count == 0)
                             {
@@ -369,21 +369,21 @@ namespace ellanix.OrderManager
             string sourModelnumberStr = Regex.Match(sourMaterialNameStr, @"(?<=^[a-zA-Z]*)\d\S+?(?=[\u4e00-\u9fa5]+?)").Value;
             // The style is the text inside the first pair of parentheses, or else the non-digit
             // prefix before the first digit, with ’ removed. For example, "(A)24T" gives "A".
-            string stypeStr = Regex.Match(sourSizeStr, @"((?<=\()\S+?(?=\)))|(^\D+?(?=\d))").Value.Replace("’", "");
+            string sourStyleStr = Regex.Match(sourSizeStr, @"((?<=\()\S+?(?=\)))|(^\D+?(?=\d))").Value.Replace("’", "");
             // Each "T" becomes ".5" before matching, so "(A)24T" yields size "24.5". A range such
             // as "23-24" is taken whole; otherwise the result is the first number followed by a
             // non-digit or the end.
             string sizeStr = Regex.Match(sourSizeStr.Replace("T", ".5"), @"(?<=\D*)(\d+\.*\d*\-\d+\.*\d*)|(\d+\.*\d*)(?=\D|$)").Value;
-            string stypeFlag = stypeStr.Length == 0 ? "" : "and style like @style";
+            string styleFlag = sourStyleStr.Length == 0 ? "" : "and style like @style";
             using (WeltaDexEntities context = new WeltaDexEntities())
             {
                 model mModel = context.models.Where(x => x.modelNumber == ModelStr).FirstOrDefault();
-                string sql1 = string.Format(@"select count(*) from modelSize where modelNumber=@modelNumber and size=@size {0} ;", stypeFlag);
+                string sql1 = string.Format(@"select count(*) from modelSize where modelNumber=@modelNumber and size=@size {0} ;", styleFlag);
 
                 if (context.Database.SqlQuery<int>(sql1,
                     new MySqlParameter("@modelNumber", ModelStr),
                     new MySqlParameter("@size", sizeStr),
-                    new MySqlParameter("@style", "%" + stypeStr + "%")).FirstOrDefault() > 0)
+                    new MySqlParameter("@style", "%" + sourStyleStr + "%")).FirstOrDefault() > 0)
                 {
                     label1.Text = "匹配成功，開始列表中處理此同款訂單，請耐心等候...";
                     label1.Refresh();
@@ -609,12 +609,12 @@ namespace ellanix.OrderManager
                 curabnormalModel.sourDataModelNumber = sourOrderMainInfo.modelnumberStr;
                 curabnormalModel.okModelNumber = modelNumber;
                 curabnormalModel.sourDataModelSize=sourOrderMainInfo.sizeStr;
-                curabnormalModel.sourDataModelStyle = sourOrderMainInfo.stypeStr;
+                curabnormalModel.sourDataModelStyle = sourOrderMainInfo.styleStr;
                 curabnormalModel.okModelStyle = mModelSizes.style;
                 curabnormalModel.okModelSize = mModelSizes.size;
                 // A mapping is keyed by source model number, size and style. When one already
                 // exists it is left as it is, not updated.
-                int flage = context.abnormalModels.ToList().Where(x => x.sourDataModelNumber == sourOrderMainInfo.modelnumberStr && x.sourDataModelSize == sourOrderMainInfo.sizeStr && x.sourDataModelStyle == sourOrderMainInfo.stypeStr).Count();
+                int flage = context.abnormalModels.ToList().Where(x => x.sourDataModelNumber == sourOrderMainInfo.modelnumberStr && x.sourDataModelSize == sourOrderMainInfo.sizeStr && x.sourDataModelStyle == sourOrderMainInfo.styleStr).Count();
 
                 if (flage == 0)
                 {

@@ -123,7 +123,7 @@ namespace ellanix.OrderManager
 						foreach (var y in sourceDataList) {
 							iFd++;
 							curSour = curSour.getSourOrderMainInfo(y);
-							List<modelSize> curSizeList = modelSizes.Where(z => SourOrderMainInfo.IsMatch(z.style, curSour.stypeStr) && Regex.IsMatch(z.size, curSour.sizeStr)).ToList();
+							List<modelSize> curSizeList = modelSizes.Where(z => SourOrderMainInfo.IsMatch(z.style, curSour.styleStr) && Regex.IsMatch(z.size, curSour.sizeStr)).ToList();
 							modelSize curSize = null;
 							if (curSizeList.Count == 0) {
 								string[] tempSize = curSour.sizeStr.Split('-');
@@ -152,7 +152,7 @@ namespace ellanix.OrderManager
 							if (curSize == null) {
 								ellanix.lib.SourOrderMainInfo sourOrderMainInfo = new SourOrderMainInfo(y);
 								abnormalModel curAbnormalModel = dbcontext.abnormalModels.ToList().Where(x => x.okModelNumber == curModelOK
-										&& x.sourDataModelStyle == sourOrderMainInfo.stypeStr
+										&& x.sourDataModelStyle == sourOrderMainInfo.styleStr
 										&& x.sourDataModelSize == sourOrderMainInfo.sizeStr).FirstOrDefault();
 								if (curAbnormalModel != null) {
 									// A correction with a null okModelStyle accepts any size of
@@ -395,7 +395,7 @@ namespace ellanix.OrderManager
 								// A correction with a null source style matches any style, but the
 								// source size must match exactly.
 								abnormalModel curAbnormalModel = dbcontext.abnormalModels.ToList().Where(x => x.sourDataModelNumber == sourOrderMainInfo.modelnumberStr
-								                                                                    	&& (x.sourDataModelStyle == null || x.sourDataModelStyle == sourOrderMainInfo.stypeStr)
+								                                                                    	&& (x.sourDataModelStyle == null || x.sourDataModelStyle == sourOrderMainInfo.styleStr)
 								                                                                    	&& x.sourDataModelSize == sourOrderMainInfo.sizeStr).FirstOrDefault();
 								if (curAbnormalModel != null) {
 									iFd++;
@@ -563,7 +563,7 @@ namespace ellanix.OrderManager
 								if (curModelSize == null) {
 									SourOrderMainInfo sourOrderMainInfo = new SourOrderMainInfo(row);
 									abnormalModel curAbnormalModel = dbcontext.abnormalModels.ToList().Where(x => x.sourDataModelNumber == sourOrderMainInfo.modelnumberStr
-											&& x.sourDataModelStyle == sourOrderMainInfo.stypeStr
+											&& x.sourDataModelStyle == sourOrderMainInfo.styleStr
 											&& x.sourDataModelSize == sourOrderMainInfo.sizeStr).FirstOrDefault();
 									if (curAbnormalModel != null) {
 										// The corrected model holds for this line only.

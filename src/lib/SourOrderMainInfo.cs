@@ -10,7 +10,7 @@ namespace ellanix.lib
     public class SourOrderMainInfo
     {
         public string modelnumberStr { get; set; } = "";
-        public string stypeStr { get; set; } = "";
+        public string styleStr { get; set; } = "";
         public string sizeStr { get; set; } = "";
         public string colorStr { get; set; } = "";
         public bool isPaint { get; set; }
@@ -34,7 +34,7 @@ namespace ellanix.lib
             colorStr = Regex.Match(materialName, @"[\u4e00-\u9fa5]+?色").Value;
             // The non-digit prefix before the first digit, or else the text in the first
             // parentheses: "(A)24T" gives "(A)", "US’7" gives "US".
-            stypeStr = Regex.Match(size, @"((?<=\()\S+?(?=\)))|(^\D+?(?=\d))").Value.Replace("’", "");
+            styleStr = Regex.Match(size, @"((?<=\()\S+?(?=\)))|(^\D+?(?=\d))").Value.Replace("’", "");
             // "T" is a half size, so "(A)24T" gives "24.5"; a range such as "23-24" is kept whole.
             sizeStr = Regex.Match(size.Replace("T", ".5"), @"(?<=\D*)(\d+\.*\d*\-\d+\.*\d*)|(\d+\.*\d*)(?=\D|$)").Value;
             isPaint = Regex.IsMatch(materialName, @"((.*logo.*)|(.*印刷.*)|(.*字體.*)|(.*透明.*)|(.*N片邊框+.*))|(.*噴漆.*)", RegexOptions.IgnoreCase);
