@@ -29,8 +29,8 @@ namespace ellanix.OrderManager
 
             using (WeltaDexEntities ent = new WeltaDexEntities())
             {
-                IEnumerable<user> userNames = from user x in ent.users.ToList() select x;
-                IEnumerable<customer> customerNames = from customer y in ent.customers.ToList() select y;
+                IEnumerable<user> userNames = ent.users.ToList();
+                IEnumerable<customer> customerNames = ent.customers.ToList();
                 foreach (user x in userNames)
                 {
                     DictUsers.Add(x.userNumber, x.userName);
@@ -74,8 +74,8 @@ namespace ellanix.OrderManager
             task.Start();
             try
             {
-                string wxinfo = await task;
-                toolStripStatusLabel1.Text = wxinfo;
+                string summary = await task;
+                toolStripStatusLabel1.Text = summary;
             }
             finally
             {
@@ -89,11 +89,10 @@ namespace ellanix.OrderManager
                 Stopwatch st = new Stopwatch();
                 st.Start();
 
-                ExcelHelper excelHelper = new ExcelHelper(@sourFile);
+                ExcelHelper excelHelper = new ExcelHelper(sourFile);
                 EnumerableRowCollection<DataRow> drs = excelHelper.GetExcelTable().AsEnumerable();
                 int drsCount = drs.Count();
                 int addCount = 0;
-                var query = from DataRow theorder in drs select theorder;
 
             using (WeltaDexEntities ent = new WeltaDexEntities())
             {
@@ -101,16 +100,16 @@ namespace ellanix.OrderManager
                 DateTime dt = DateTime.Now.AddYears(-1);
                 List<sourceData> listData = ent.sourceDatas.Where(x => x.orderDate >= dt).ToList();
 
-                int count_Weicong = 0;//重復
-                int count_conY = 0;
+                int repeatCount = 0;
+                int readCount = 0;
                 string guidID="";
-                foreach (DataRow ld in query)
+                foreach (DataRow line in drs)
                 {
-                    string info = string.Format("源文件中有{0}條數據需讀入，正在讀入第{1}條記錄，還剩下{2}條記錄等待導入，請耐心等侍...", drsCount, (count_conY + 1), (drsCount - count_conY - 1));
+                    string info = string.Format("源文件中有{0}條數據需讀入，正在讀入第{1}條記錄，還剩下{2}條記錄等待導入，請耐心等侍...", drsCount, (readCount + 1), (drsCount - readCount - 1));
                     this.Invoke((Action)(() => toolStripStatusLabel1.Text = info));
 
                     //分解鞋腔的型號,這個非常專業
-                    string materialName = Convert.ToString(ld[15]);
+                    string materialName = Convert.ToString(line[15]);
                     string modelName = "";
                     if (materialName.ToUpper().Replace(" ", "").Contains("BOOTTOOLING"))
                     {
@@ -118,24 +117,24 @@ namespace ellanix.OrderManager
                     }
                     if (modelName == null || modelName.Length == 0)
                     {
-                        modelName = Regex.Match(Convert.ToString(ld[15]).Replace(" ", ""), @"(?<=^[^0-9\u4e00-\u9fa5]+)((\d\S*?\(\S?\))|(\d\S*?))(?=[\u4e00-\u9fa5]+?)").Value;
+                        modelName = Regex.Match(Convert.ToString(line[15]).Replace(" ", ""), @"(?<=^[^0-9\u4e00-\u9fa5]+)((\d\S*?\(\S?\))|(\d\S*?))(?=[\u4e00-\u9fa5]+?)").Value;
                     }
 
                     if (modelName == null || modelName.Length == 0)
                     {
-                        modelName = Regex.Match(Convert.ToString(ld[15]).Replace(" ", ""), @"((^\S*?\(\S?\))|(^\S\S*?))(?=[\u4e00-\u9fa5]+?)").Value;
+                        modelName = Regex.Match(Convert.ToString(line[15]).Replace(" ", ""), @"((^\S*?\(\S?\))|(^\S\S*?))(?=[\u4e00-\u9fa5]+?)").Value;
                     }
 
                     // An empty order date cell is allowed and gives no date.
-                    DateTime? orderDate = Convert.ToString(ld[6]).Length > 0 ? Convert.ToDateTime(ld[6]) : (DateTime?)null;
+                    DateTime? orderDate = Convert.ToString(line[6]).Length > 0 ? Convert.ToDateTime(line[6]) : (DateTime?)null;
                     int intSelect = listData.Where(
-                                     db =>
+                                     stored =>
                                    {
-                                       if (db.layoutNumber == Convert.ToString(ld[8]) && db.orderDate == orderDate)
+                                       if (stored.layoutNumber == Convert.ToString(line[8]) && stored.orderDate == orderDate)
                                        {
-                                           if (db.orderType == Convert.ToString(ld[10]) && db.materialName == materialName && db.size == System.Convert.ToString(ld[20]))
+                                           if (stored.orderType == Convert.ToString(line[10]) && stored.materialName == materialName && stored.size == Convert.ToString(line[20]))
                                            {
-                                               if (db.totalMoney == Convert.ToSingle(ld[12]))
+                                               if (stored.totalMoney == Convert.ToSingle(line[12]))
                                                    return true;
                                                else
                                                    return false;
@@ -150,32 +149,32 @@ namespace ellanix.OrderManager
 
                     if ((intSelect) <= 0)
                     {
-                        string orderNumberLayout = Convert.ToString(ld[8]);
+                        string orderNumberLayout = Convert.ToString(line[8]);
                         string sqlString = "SELECT count(*) as count FROM WeltaDex.importlist where layoutNumber=@layoutNumber  and orderType=@orderType and orderDate=@orderDate and materialName=@materialName  and purchase=@purchase ;";
 
                         int count = ent.Database.SqlQuery<int>(sqlString,
-                                                  new MySqlParameter("@layoutNumber", Convert.ToString(ld[8])),
-                                                  new MySqlParameter("@orderType", System.Text.RegularExpressions.Regex.IsMatch(Convert.ToString(ld[10]), "追加") ? 1 : 0),
-                                                  new MySqlParameter("@orderDate", Convert.ToString(ld[6]).Replace('/', '-')),//分割符用符號'/'
-                                                  new MySqlParameter("@materialName", Convert.ToString(ld[15])),
-                                                  new MySqlParameter("@purchase", Convert.ToString(ld[4]))).FirstOrDefault();
+                                                  new MySqlParameter("@layoutNumber", Convert.ToString(line[8])),
+                                                  new MySqlParameter("@orderType", Regex.IsMatch(Convert.ToString(line[10]), "追加") ? 1 : 0),
+                                                  new MySqlParameter("@orderDate", Convert.ToString(line[6]).Replace('/', '-')),//分割符用符號'/'
+                                                  new MySqlParameter("@materialName", Convert.ToString(line[15])),
+                                                  new MySqlParameter("@purchase", Convert.ToString(line[4]))).FirstOrDefault();
                         if (count == 0)
                         {
-                            guidID = System.Guid.NewGuid().ToString();
+                            guidID = Guid.NewGuid().ToString();
                             importList importLis = new importList();
                             importLis.importDate = DateTime.Now;
-                            importLis.layoutNumber = Convert.ToString(ld[8]);
+                            importLis.layoutNumber = Convert.ToString(line[8]);
                             importLis.userNumber = userName;
                             importLis.customerName = customerName;
-                            importLis.orderType =System.Text.RegularExpressions.Regex.IsMatch(Convert.ToString(ld[10]), "追加") ? 1 : 0;
+                            importLis.orderType =Regex.IsMatch(Convert.ToString(line[10]), "追加") ? 1 : 0;
                             importLis.orderDate = orderDate;
                             importLis.orderGUID = guidID;
                             importLis.sourModelNumber = modelName;
                             importLis.stateflag = 0;
                             importLis.materialName = materialName;
-                            importLis.totalMoney = Convert.ToSingle(ld[12]);
-                            importLis.totalNumbers = Convert.ToSingle(ld[17]);
-                            importLis.purchase = Convert.ToString(ld[4]);
+                            importLis.totalMoney = Convert.ToSingle(line[12]);
+                            importLis.totalNumbers = Convert.ToSingle(line[17]);
+                            importLis.purchase = Convert.ToString(line[4]);
                             ent.importLists.Add(importLis);
                             ent.SaveChanges();
                             addCount++;
@@ -183,66 +182,66 @@ namespace ellanix.OrderManager
                         else
                         {
                             // A line of an order imported before joins that order.
-                            int orderType = Regex.IsMatch(Convert.ToString(ld[10]), "追加") ? 1 : 0;
-                            string purchase = Convert.ToString(ld[4]);
+                            int orderType = Regex.IsMatch(Convert.ToString(line[10]), "追加") ? 1 : 0;
+                            string purchase = Convert.ToString(line[4]);
                             guidID = ent.importLists.Where(x => x.layoutNumber == orderNumberLayout && x.orderType == orderType && x.orderDate == orderDate && x.materialName == materialName && x.purchase == purchase).Select(x => x.orderGUID).FirstOrDefault();
                         }
                         //讀入源文件
                         sourceData SourDat = new sourceData();
-                        SourDat.product = System.Convert.ToString(ld[0]);
-                        SourDat.brand = System.Convert.ToString(ld[1]);
-                        SourDat.model = System.Convert.ToString(ld[2]);
-                        SourDat.beddie = System.Convert.ToString(ld[3]);
-                        SourDat.purchase = System.Convert.ToString(ld[4]);
-                        SourDat.demandFactory = System.Convert.ToString(ld[5]);
-                        if (System.Convert.ToString(ld[6]).Length > 0)
-                            SourDat.orderDate = Convert.ToDateTime(ld[6]);
-                        if (System.Convert.ToString(ld[7]).Length > 0)
-                            SourDat.demandDate = Convert.ToDateTime(ld[7]);
-                        SourDat.layoutNumber = System.Convert.ToString(ld[8]);
+                        SourDat.product = Convert.ToString(line[0]);
+                        SourDat.brand = Convert.ToString(line[1]);
+                        SourDat.model = Convert.ToString(line[2]);
+                        SourDat.beddie = Convert.ToString(line[3]);
+                        SourDat.purchase = Convert.ToString(line[4]);
+                        SourDat.demandFactory = Convert.ToString(line[5]);
+                        if (Convert.ToString(line[6]).Length > 0)
+                            SourDat.orderDate = Convert.ToDateTime(line[6]);
+                        if (Convert.ToString(line[7]).Length > 0)
+                            SourDat.demandDate = Convert.ToDateTime(line[7]);
+                        SourDat.layoutNumber = Convert.ToString(line[8]);
 
-                        SourDat.ffactory = System.Convert.ToString(ld[9]);
-                        SourDat.orderType = System.Convert.ToString(ld[10]);
-                        SourDat.paymentType = Convert.ToString(ld[11]);
-                        if (System.Convert.ToString(ld[12]).Length > 0)
-                            SourDat.totalMoney = Convert.ToSingle(ld[12]);
-                        SourDat.currencyType = System.Convert.ToString(ld[13]);
-                        SourDat.materialNumber = System.Convert.ToString(ld[14]);
-                        SourDat.materialName = System.Convert.ToString(ld[15]);
-                        SourDat.memory = System.Convert.ToString(ld[16]);
-                        if (System.Convert.ToString(ld[17]).Length > 0)
-                            SourDat.totalNumbers = Convert.ToSingle(ld[17]);
-                        SourDat.ordereUnit = System.Convert.ToString(ld[18]);
-                        if (System.Convert.ToString(ld[19]).Length > 0)
-                            SourDat.unitPrice = Convert.ToSingle(ld[19]);
-                        SourDat.size = System.Convert.ToString(ld[20]);
-                        if (System.Convert.ToString(ld[21]).Length > 0)
-                            SourDat.leftFootNumbers = Convert.ToInt32(ld[21]);
-                        if (System.Convert.ToString(ld[22]).Length > 0)
-                            SourDat.rightFootNumbers = Convert.ToInt32(ld[22]);
-                        SourDat.supplier = System.Convert.ToString(ld[23]);
-                        SourDat.supplierMemory = System.Convert.ToString(ld[24]);
-                        if (System.Convert.ToString(ld[25]).Length > 0)
-                            SourDat.firstDeliveryDate = System.Convert.ToDateTime(ld[25]);
-                        SourDat.billing = System.Convert.ToString(ld[26]);
-                        SourDat.billingMemory = System.Convert.ToString(ld[27]);
+                        SourDat.ffactory = Convert.ToString(line[9]);
+                        SourDat.orderType = Convert.ToString(line[10]);
+                        SourDat.paymentType = Convert.ToString(line[11]);
+                        if (Convert.ToString(line[12]).Length > 0)
+                            SourDat.totalMoney = Convert.ToSingle(line[12]);
+                        SourDat.currencyType = Convert.ToString(line[13]);
+                        SourDat.materialNumber = Convert.ToString(line[14]);
+                        SourDat.materialName = Convert.ToString(line[15]);
+                        SourDat.memory = Convert.ToString(line[16]);
+                        if (Convert.ToString(line[17]).Length > 0)
+                            SourDat.totalNumbers = Convert.ToSingle(line[17]);
+                        SourDat.ordereUnit = Convert.ToString(line[18]);
+                        if (Convert.ToString(line[19]).Length > 0)
+                            SourDat.unitPrice = Convert.ToSingle(line[19]);
+                        SourDat.size = Convert.ToString(line[20]);
+                        if (Convert.ToString(line[21]).Length > 0)
+                            SourDat.leftFootNumbers = Convert.ToInt32(line[21]);
+                        if (Convert.ToString(line[22]).Length > 0)
+                            SourDat.rightFootNumbers = Convert.ToInt32(line[22]);
+                        SourDat.supplier = Convert.ToString(line[23]);
+                        SourDat.supplierMemory = Convert.ToString(line[24]);
+                        if (Convert.ToString(line[25]).Length > 0)
+                            SourDat.firstDeliveryDate = Convert.ToDateTime(line[25]);
+                        SourDat.billing = Convert.ToString(line[26]);
+                        SourDat.billingMemory = Convert.ToString(line[27]);
                         SourDat.stateflag = 0;
                         SourDat.orderGUID = guidID;
-                        List<sourceData> sdss = ent.sourceDatas.ToList();
-                        if (sdss.Any(x => x.layoutNumber == SourDat.layoutNumber && x.orderDate == SourDat.orderDate && x.orderType == SourDat.orderType && x.materialName == SourDat.materialName && x.size == SourDat.size && x.totalMoney == SourDat.totalMoney))
-                            count_Weicong++;
+                        List<sourceData> sourceDatas = ent.sourceDatas.ToList();
+                        if (sourceDatas.Any(x => x.layoutNumber == SourDat.layoutNumber && x.orderDate == SourDat.orderDate && x.orderType == SourDat.orderType && x.materialName == SourDat.materialName && x.size == SourDat.size && x.totalMoney == SourDat.totalMoney))
+                            repeatCount++;
                         else
                         {
                             ent.sourceDatas.Add(SourDat);
                         }
-                        count_conY++;
+                        readCount++;
                     }
                 }
                     ent.SaveChanges();
                     st.Stop();
-                    string _s = string.Format("這批訂單共有{0}條記錄，共有訂單{1}張，讀取用時{2}毫秒,有{3}條重復，存入{4}條記錄。", drs.Count(), addCount, st.ElapsedMilliseconds, count_Weicong, count_conY);
+                    string summary = string.Format("這批訂單共有{0}條記錄，共有訂單{1}張，讀取用時{2}毫秒,有{3}條重復，存入{4}條記錄。", drs.Count(), addCount, st.ElapsedMilliseconds, repeatCount, readCount);
                     this.Invoke((Action)(() => MessageBox.Show("讀入完成...")));
-                    return _s;
+                    return summary;
                 }
         }
     }
