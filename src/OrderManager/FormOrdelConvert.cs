@@ -80,9 +80,9 @@ namespace ellanix.OrderManager
 			// restarts at zero on every click.
 			int iFd = 0;
 			string color = "";
+			string styleStr = "";
 			string sizeStr = "";
-			string sizeStr2 = "";
-			bool istableSpeicl = false;
+			bool isPaint = false;
 			//获取模具库存原料编码资料
 			Dictionary<string, string> dictmodelNumber = new Dictionary<string, string>();
 			Dictionary<string, importList> dicImportLists = new Dictionary<string, importList>();
@@ -320,14 +320,14 @@ namespace ellanix.OrderManager
 							// Each entry whose initmodelNumber and keyWordStr both occur in the
 							// raw description is applied in turn, so the last such entry in table
 							// order decides.
-							var coParticularMm = dbcontext.multiplelModels.ToList().Cast<multiplelModel>().Where(mm => mm.initmodelNumber == modelnumberStr);
-							if (coParticularMm.Count() > 0)
+							var multipleModels = dbcontext.multiplelModels.ToList().Where(mm => mm.initmodelNumber == modelnumberStr);
+							if (multipleModels.Count() > 0)
 							{
-								foreach (var nn in coParticularMm)
+								foreach (var multipleModel in multipleModels)
 								{
-									if (row1.materialName.Contains(nn.initmodelNumber) && row1.materialName.Contains(nn.keyWordStr))
+									if (row1.materialName.Contains(multipleModel.initmodelNumber) && row1.materialName.Contains(multipleModel.keyWordStr))
 									{
-										modelnumberStr = nn.modelNumber;
+										modelnumberStr = multipleModel.modelNumber;
 									}
 								}
 							}
@@ -352,19 +352,19 @@ namespace ellanix.OrderManager
 							// Style is the text inside the first parentheses, or else the
 							// non-digit text before the first digit. Apostrophes and whitespace
 							// are dropped, so "(M) 7" gives "M" and "US 7" gives "US".
-							sizeStr = Regex.Match(row1.size, @"((?<=\()\S+?(?=\)))|(^\D+?(?=\d))").Value.Replace("’", "").Replace("'", "");
-							sizeStr = Regex.Replace(sizeStr, @"\s", "");
+							styleStr = Regex.Match(row1.size, @"((?<=\()\S+?(?=\)))|(^\D+?(?=\d))").Value.Replace("’", "").Replace("'", "");
+							styleStr = Regex.Replace(styleStr, @"\s", "");
 							// "T" is read as a half size before matching, so "7T-8T" becomes the
 							// range "7.5-8.5" and "7T" becomes "7.5". A range is preferred over a
 							// single number.
-							sizeStr2 = Regex.Match(row1.size.Replace("T", ".5"), @"(?<=\D*)(\d+\.*\d*\-\d+\.*\d*)|(\d+\.*\d*)(?=\D|$)").Value;
-							istableSpeicl = Regex.IsMatch(row1.materialName, @"((.*logo.*)|(.*印刷.*)|(.*字體.*)|(.*透明.*)|(.*N片邊框+.*))|(.*噴漆.*)", RegexOptions.IgnoreCase);
+							sizeStr = Regex.Match(row1.size.Replace("T", ".5"), @"(?<=\D*)(\d+\.*\d*\-\d+\.*\d*)|(\d+\.*\d*)(?=\D|$)").Value;
+							isPaint = Regex.IsMatch(row1.materialName, @"((.*logo.*)|(.*印刷.*)|(.*字體.*)|(.*透明.*)|(.*N片邊框+.*))|(.*噴漆.*)", RegexOptions.IgnoreCase);
 							modelSize newModelSize = new modelSize();
 							newModelSize.id = row1.id;
 							newModelSize.orderGUID = orderGUIDstr;
 							newModelSize.modelNumber = modelnumberStr;
-							newModelSize.style = sizeStr;
-							newModelSize.size = sizeStr2;
+							newModelSize.style = styleStr;
+							newModelSize.size = sizeStr;
 							curmodelSizes.Add(newModelSize);
 						}
 						// The parsed number must equal the model number or its alias. The parsed
@@ -373,7 +373,7 @@ namespace ellanix.OrderManager
 						// compared as "". dictmodelNumber throws if a modelSize names a model that
 						// is not in models. The query is deferred, so the whole filter runs again
 						// on every Count() and Where below.
-						var curmodelsizeList = sizeSizeModel.Cast<modelSize>().Where(z => curmodelSizes.Cast<modelSize>().Where(s => s.modelNumber.Length > 0 && (z.modelNumber == s.modelNumber || dictmodelNumber[z.modelNumber] == s.modelNumber)
+						var curmodelsizeList = sizeSizeModel.Where(z => curmodelSizes.Where(s => s.modelNumber.Length > 0 && (z.modelNumber == s.modelNumber || dictmodelNumber[z.modelNumber] == s.modelNumber)
 						                                                                 	&& SourOrderMainInfo.IsMatch(z.style == null ? "" : z.style, s.style)
 						                                                                 	&& Regex.IsMatch(z.size, s.size)).Any());
 						// The model of the first matching size row, in table order, becomes the
@@ -474,7 +474,7 @@ namespace ellanix.OrderManager
 							newOrdelList.color = color;
 							newOrdelList.orderDate = sourceDataDic[orderGUIDstr][0].orderDate;
 							newOrdelList.orderGUID = orderGUIDstr;
-							newOrdelList.paintflags=istableSpeicl?1:0;
+							newOrdelList.paintflags=isPaint?1:0;
 							dicImportLists[orderGUIDstr].stateflag = 1;
 							// An order is added only when no stored order has the same GUID, order
 							// number, date, model and type.
@@ -516,7 +516,7 @@ namespace ellanix.OrderManager
 							newOrdelList.color = color;
 							newOrdelList.orderDate = sourceDataDic[orderGUIDstr][0].orderDate;
 							newOrdelList.orderGUID = orderGUIDstr;
-							newOrdelList.paintflags=istableSpeicl?1:0;
+							newOrdelList.paintflags=isPaint?1:0;
 							// The import is marked converted before its lines are processed, and a
 							// failing line below lowers it to -1.
 							dicImportLists[orderGUIDstr].stateflag = 1;
