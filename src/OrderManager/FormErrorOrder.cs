@@ -33,8 +33,8 @@ namespace ellanix.OrderManager
         /// </summary>
         private void FormErrorOrder_Load(object sender, EventArgs e)
         {
-            ErrorSourDataSmall len = new ErrorSourDataSmall();
-            errorSourDataSmalls.Add(len);
+            ErrorSourDataSmall blankRow = new ErrorSourDataSmall();
+            errorSourDataSmalls.Add(blankRow);
             InitDataGridView1();
             using (WeltaDexEntities context = new WeltaDexEntities())
             {
@@ -129,9 +129,7 @@ namespace ellanix.OrderManager
                
                 string modelNumber = "";
 
-                TreeNode selectNode= new TreeNode();
-           
-                selectNode=this.treeView1.SelectedNode;
+                TreeNode selectNode=this.treeView1.SelectedNode;
              
                 if (selectNode == null)
                 {
@@ -195,7 +193,7 @@ namespace ellanix.OrderManager
                             // literal text. An empty style matches every style, and the '.' in a
                             // size such as 24.5 matches any character.
                             List<modelSize> curModelSizes = mModelSizes.Where(z => SourOrderMainInfo.IsMatch(z.style, curSour.styleStr) && Regex.IsMatch(z.size, curSour.sizeStr)).ToList();
-                            modelSize curModelSizes1 = null;
+                            modelSize curModelSize = null;
                             if (curModelSizes.Count == 0)
                             {
                                 char splitChar = '-';
@@ -203,7 +201,7 @@ namespace ellanix.OrderManager
                                 if (tempSize.Count() == 1)
                                 {
                                     curModelSizes = mModelSizes.Where(n => Regex.IsMatch(n.size, tempSize[0])).ToList();
-                                    curModelSizes1 = curModelSizes.FirstOrDefault();
+                                    curModelSize = curModelSizes.FirstOrDefault();
                                 }
                                 else
                                 {
@@ -213,7 +211,7 @@ namespace ellanix.OrderManager
                                         curModelSizes = mModelSizes.Where(l => Regex.IsMatch(l.size, tempSize[0]) && Regex.IsMatch(l.size, tempSize[1])).ToList();
                                         if (curModelSizes != null)
                                         {
-                                            curModelSizes1 = curModelSizes.FirstOrDefault();
+                                            curModelSize = curModelSizes.FirstOrDefault();
                                         }
                                     }
 
@@ -223,22 +221,22 @@ namespace ellanix.OrderManager
 
                             if (curModelSizes.Count() == 1)
                             {
-                                curModelSizes1 = curModelSizes.FirstOrDefault();
+                                curModelSize = curModelSizes.FirstOrDefault();
                             }
                             // With several candidates, the first candidate whose style contains a
                             // literal '+' is chosen, or else the first candidate.
                             if (curModelSizes.Count() > 1)
                             {
-                                curModelSizes1 = curModelSizes.Where(m => Regex.IsMatch(m.style, @"\+")).FirstOrDefault();
-                                if (curModelSizes1 == null)
+                                curModelSize = curModelSizes.Where(m => Regex.IsMatch(m.style, @"\+")).FirstOrDefault();
+                                if (curModelSize == null)
                                 {
-                                    curModelSizes1 = curModelSizes[0];
+                                    curModelSize = curModelSizes[0];
                                 }
                             }
 
                             // A row with no candidate size is left unresolved and counted in flag.
                             // The import batch is marked done at the end only when flag stays 0.
-                            if (curModelSizes1 == null)
+                            if (curModelSize == null)
                             {
                                 flag++;
                                 continue;
@@ -246,8 +244,8 @@ namespace ellanix.OrderManager
                             orderSizeList curOrderSizeList = new orderSizeList();
 
                             curOrderSizeList.orderNumber = j.layoutNumber;
-                            curOrderSizeList.style = curModelSizes1.style;
-                            curOrderSizeList.size = curModelSizes1.size;
+                            curOrderSizeList.style = curModelSize.style;
+                            curOrderSizeList.size = curModelSize.size;
                             curOrderSizeList.leftFootNumbers = j.leftFootNumbers;
                             curOrderSizeList.rightFootNumbers = j.rightFootNumbers;
                             // Dosage is the combined left and right foot count times the size's
@@ -255,7 +253,7 @@ namespace ellanix.OrderManager
                             // 10 right at priceWeight 300 gives 20 × 300 / 1000 / 2 = 3. The same
                             // formula is repeated in ErrorConver1 and buttonSingle_Click, so
                             // change all three together.
-                            curOrderSizeList.dosageForThisSize = ((j.leftFootNumbers + j.rightFootNumbers) * curModelSizes1.priceWeight) / 1000 / 2;
+                            curOrderSizeList.dosageForThisSize = ((j.leftFootNumbers + j.rightFootNumbers) * curModelSize.priceWeight) / 1000 / 2;
                             curOrderSizeList.orderState = 0;
                             // orderStyle is 1 when orderType contains any of 追, 加 or 補, and 0
                             // otherwise. The orderList type and the importList lookup use the same
@@ -353,9 +351,7 @@ namespace ellanix.OrderManager
         /// </summary>
         private void ErrorConver1()
         {
-            TreeNode selectNode = new TreeNode();
-
-            selectNode = this.treeView1.SelectedNode;
+            TreeNode selectNode = this.treeView1.SelectedNode;
             string ModelStr = selectNode.Name;
 
             string sourMaterialNameStr = dataGridView1.CurrentRow.Cells[1].Value.ToString();
@@ -394,8 +390,7 @@ namespace ellanix.OrderManager
                 int flag = 0;
                    List<modelSize> mModelSizes = context.modelSizes.Where(x => x.modelNumber == ModelStr).ToList();
                 string sql = $@"SELECT * FROM WeltaDex.importList  ;";
-                List<importList> curImportLists= new List<importList>();
-                curImportLists = context.Database.SqlQuery<importList>(sql).ToList();
+                List<importList> curImportLists = context.Database.SqlQuery<importList>(sql).ToList();
                 Dictionary<string, importList> curImportListdirectory = new Dictionary<string, importList>();
                 foreach(importList i in curImportLists)
                 {
@@ -437,13 +432,13 @@ namespace ellanix.OrderManager
                         new MySqlParameter("@orderType", Regex.IsMatch(row.orderType, @"[追]|[加]|[補]") ? 1 : 0),
                         new MySqlParameter("@orderDate", Convert.ToDateTime(row.orderDate).ToString("yyyy-MM-dd")),
                         new MySqlParameter("@sourModelNumber", modelnumberStr)).FirstOrDefault();
-                    modelSize curModelSizes2 = mModelSizes.Where(x =>SourOrderMainInfo.IsMatch( x.style , styleStr)&& Regex.IsMatch(x.size , sizesStr)
+                    modelSize curModelSize = mModelSizes.Where(x =>SourOrderMainInfo.IsMatch( x.style , styleStr)&& Regex.IsMatch(x.size , sizesStr)
                     && x.modelNumber== ModelStr ).FirstOrDefault();
-                    if (curModelSizes2==null)
+                    if (curModelSize==null)
                     {
                         char splitChar = '-';
                         string[] tempSize = sizesStr.Split(splitChar);
-                       curModelSizes2 = mModelSizes.Where(x => {
+                       curModelSize = mModelSizes.Where(x => {
                             if (SourOrderMainInfo.IsMatch(x.style, styleStr))
                             {
                                 if (Regex.IsMatch(x.size, tempSize[0])|| Regex.IsMatch(x.size, tempSize.Last()))
@@ -455,7 +450,7 @@ namespace ellanix.OrderManager
                         } ).FirstOrDefault();
                     }
 
-                    if (curModelSizes2 != null)
+                    if (curModelSize != null)
                     {
                         if (flag == 0)
                         {
@@ -477,11 +472,11 @@ namespace ellanix.OrderManager
                             context.orderLists.Add(NeworderList);
                         }
                         NeworderSizeList.orderNumber = row.layoutNumber;
-                        NeworderSizeList.style = curModelSizes2.style;
-                        NeworderSizeList.size = curModelSizes2.size;
+                        NeworderSizeList.style = curModelSize.style;
+                        NeworderSizeList.size = curModelSize.size;
                         NeworderSizeList.leftFootNumbers = row.leftFootNumbers;
                         NeworderSizeList.rightFootNumbers = row.rightFootNumbers;
-                        NeworderSizeList.dosageForThisSize = ((row.leftFootNumbers + row.rightFootNumbers) * curModelSizes2.priceWeight) / 1000 / 2;
+                        NeworderSizeList.dosageForThisSize = ((row.leftFootNumbers + row.rightFootNumbers) * curModelSize.priceWeight) / 1000 / 2;
                         NeworderSizeList.orderState = 0;
                         NeworderSizeList.orderStyle = Regex.IsMatch(row.orderType, @"[追]|[加]|[補]") ? 1 : 0;
                         NeworderSizeList.orderDate = row.orderDate;
@@ -519,8 +514,7 @@ namespace ellanix.OrderManager
                   string modelSizeStr = "";
                 string modelNumber = "";
 
-                TreeNode selectNode = new TreeNode();
-                selectNode = this.treeView1.SelectedNode;
+                TreeNode selectNode = this.treeView1.SelectedNode;
              
                 if (selectNode == null)
                 {
@@ -551,17 +545,17 @@ namespace ellanix.OrderManager
                 SourOrderMainInfo sourOrderMainInfo = new SourOrderMainInfo(sourMaterialNameStr, sourSizeStr);
                 model mModel = context.models.Where(x => x.modelNumber == modelNumber).FirstOrDefault();
                 // style + size is compared as one string, the same form as the tree node's Name.
-                modelSize mModelSizes = context.modelSizes.Where(x => x.modelNumber == modelNumber && x.style + x.size == modelSizeStr).FirstOrDefault();
+                modelSize mModelSize = context.modelSizes.Where(x => x.modelNumber == modelNumber && x.style + x.size == modelSizeStr).FirstOrDefault();
                 sourceData curErrorSourData = context.sourceDatas.Where(x => x.materialName == sourMaterialNameStr
                 && x.size == sourSizeStr && x.layoutNumber == sourLayoutNumberStr && x.orderDate == sourOrderDate).FirstOrDefault();
                 importList curImportList = context.importLists.Where(x => x.orderGUID == curErrorSourData.orderGUID).FirstOrDefault();
                 orderSizeList NeworderSizeList = new orderSizeList();
                 NeworderSizeList.orderNumber = curErrorSourData.layoutNumber;
-                NeworderSizeList.style = mModelSizes.style;
-                NeworderSizeList.size = mModelSizes.size;
+                NeworderSizeList.style = mModelSize.style;
+                NeworderSizeList.size = mModelSize.size;
                 NeworderSizeList.leftFootNumbers = curErrorSourData.leftFootNumbers;
                 NeworderSizeList.rightFootNumbers = curErrorSourData.rightFootNumbers;
-                NeworderSizeList.dosageForThisSize = ((curErrorSourData.leftFootNumbers + curErrorSourData.rightFootNumbers) * mModelSizes.priceWeight) / 1000 / 2;
+                NeworderSizeList.dosageForThisSize = ((curErrorSourData.leftFootNumbers + curErrorSourData.rightFootNumbers) * mModelSize.priceWeight) / 1000 / 2;
                 NeworderSizeList.orderState = 0;
                 NeworderSizeList.orderStyle = Regex.IsMatch(curErrorSourData.orderType, @"[追]|[加]|[補]") ? 1 : 0;
                 NeworderSizeList.orderDate = curErrorSourData.orderDate;
@@ -610,21 +604,21 @@ namespace ellanix.OrderManager
                 curabnormalModel.okModelNumber = modelNumber;
                 curabnormalModel.sourDataModelSize=sourOrderMainInfo.sizeStr;
                 curabnormalModel.sourDataModelStyle = sourOrderMainInfo.styleStr;
-                curabnormalModel.okModelStyle = mModelSizes.style;
-                curabnormalModel.okModelSize = mModelSizes.size;
+                curabnormalModel.okModelStyle = mModelSize.style;
+                curabnormalModel.okModelSize = mModelSize.size;
                 // A mapping is keyed by source model number, size and style. When one already
                 // exists it is left as it is, not updated.
-                int flage = context.abnormalModels.ToList().Where(x => x.sourDataModelNumber == sourOrderMainInfo.modelnumberStr && x.sourDataModelSize == sourOrderMainInfo.sizeStr && x.sourDataModelStyle == sourOrderMainInfo.styleStr).Count();
+                int mappingCount = context.abnormalModels.ToList().Where(x => x.sourDataModelNumber == sourOrderMainInfo.modelnumberStr && x.sourDataModelSize == sourOrderMainInfo.sizeStr && x.sourDataModelStyle == sourOrderMainInfo.styleStr).Count();
 
-                if (flage == 0)
+                if (mappingCount == 0)
                 {
                     context.abnormalModels.Add(curabnormalModel);
                 }
                 // Only one orderList is added per import GUID, so several single matches from one
                 // batch share the first header.
-                int flage2 = context.orderLists.ToList().Where(x=>x.orderGUID==newOrdelList.orderGUID).Count();
+                int headerCount = context.orderLists.ToList().Where(x=>x.orderGUID==newOrdelList.orderGUID).Count();
 
-                if (flage2== 0)
+                if (headerCount== 0)
                 {
                     context.orderLists.Add(newOrdelList);
                 }

@@ -306,12 +306,12 @@ namespace ellanix.OrderManager
         /// </summary>
         private bool checkEnterText()
         {
-            bool bHV = false;
+            bool hasFootNumbers = false;
             foreach (var item in orderModelSizeSmalls)
             {
                 if ((item.leftFootNumbers > 0) || (item.rightFootNumbers > 0))
                 {
-                    bHV = true;
+                    hasFootNumbers = true;
                     break;
                 }
             }
@@ -324,7 +324,7 @@ namespace ellanix.OrderManager
                 {
                     if (ctr.Visible)
                     {
-                        if ((ctr.Text.Length == 0) || (!bHV))
+                        if ((ctr.Text.Length == 0) || (!hasFootNumbers))
                         {
                             MessageBox.Show("輸入信息不完整，請檢查后重試");
                             return false;

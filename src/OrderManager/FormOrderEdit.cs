@@ -103,9 +103,9 @@ namespace ellanix.OrderManager
                 comboBoxOrderState.Items.Add(ostate);
             }
 
-            foreach (string mn in dicModels.Keys)
+            foreach (string modelNumber in dicModels.Keys)
             {
-                comboBoxModelNumber.Items.Add(mn);
+                comboBoxModelNumber.Items.Add(modelNumber);
             }
             foreach (string color in colors)
             {
