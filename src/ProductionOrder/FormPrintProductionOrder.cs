@@ -78,7 +78,7 @@ namespace ellanix.ProductionOrder
 
                 // Overrides the designer's relative report path so the .rdlc is found beside the
                 // executable whatever the working directory is.
-                reportViewer1.LocalReport.ReportPath = AppDomain.CurrentDomain.BaseDirectory + "\\ReportProDuctionOrder.rdlc";
+                reportViewer1.LocalReport.ReportPath = AppDomain.CurrentDomain.BaseDirectory + "\\ReportProductionOrder.rdlc";
                 DataTable dt = new DataTable("orderSizeList");
                 dt.Columns.Add("size");
                 dt.Columns.Add("numbers");
@@ -140,33 +140,33 @@ namespace ellanix.ProductionOrder
                 // matches every order, and a plain number matches only exactly.
                 string sql = string.Format("SELECT * FROM WeltaDex.productionOrder where ( manufactureNumber like @searchStr or orderNumber like @searchStr) and {0} ;", printStateCheckStr);
                 List<productionOrder> pros = db.Database.SqlQuery<productionOrder>(sql, new MySqlParameter("@searchStr", textBoxSearchOrderNumberStr.Text.Trim())).ToList();
-                int cc = 0;
+                int count = 0;
                 foreach (productionOrder pro in pros)
                 {
-                    // One row per manufactureNumber, and the first row returned wins. cc counts
+                    // One row per manufactureNumber, and the first row returned wins. The count takes
                     // only those kept.
                     if (!DicProductionOrder.Keys.Contains(pro.manufactureNumber))
                     {
-                        cc++;
+                        count++;
                         DicProductionOrder.Add(pro.manufactureNumber, pro);
 
-                        PrintProductionOrderSearch pposh = new PrintProductionOrderSearch();
-                        pposh.manufactureNumber = pro.manufactureNumber;
-                        pposh.orderNumber = pro.orderNumber;
-                        pposh.customerName = pro.customerName;
-                        pposh.product = pro.product;
-                        pposh.recvOrderDate = pro.recvOrderDate;
-                        printProductionOrderSearches.Add(pposh);
+                        PrintProductionOrderSearch printProductionOrderSearch = new PrintProductionOrderSearch();
+                        printProductionOrderSearch.manufactureNumber = pro.manufactureNumber;
+                        printProductionOrderSearch.orderNumber = pro.orderNumber;
+                        printProductionOrderSearch.customerName = pro.customerName;
+                        printProductionOrderSearch.product = pro.product;
+                        printProductionOrderSearch.recvOrderDate = pro.recvOrderDate;
+                        printProductionOrderSearches.Add(printProductionOrderSearch);
                         // Rebinding is needed because a List<T> raises no change events, so the
                         // grid would not show rows added after binding.
                         InitDataGridView1();
 
-                        string outStr = string.Format("待打印列表：(共有{0}條)", cc);
+                        string outStr = string.Format("待打印列表：(共有{0}條)", count);
                         labelState.Text = outStr;
                         labelState.Refresh();
                     }
                 }
-                labelState.Text = string.Format("待打印列表：(共有{0}條)", cc);
+                labelState.Text = string.Format("待打印列表：(共有{0}條)", count);
             }
 
         }
@@ -229,7 +229,7 @@ namespace ellanix.ProductionOrder
 
                 reportViewer1.LocalReport.DataSources.Clear();
 
-                reportViewer1.LocalReport.ReportPath = AppDomain.CurrentDomain.BaseDirectory + "\\ReportProDuctionOrder.rdlc";
+                reportViewer1.LocalReport.ReportPath = AppDomain.CurrentDomain.BaseDirectory + "\\ReportProductionOrder.rdlc";
                 DataTable dt = new DataTable("orderSizeList");
                 dt.Columns.Add("size");
                 dt.Columns.Add("numbers");
@@ -361,9 +361,9 @@ namespace ellanix.ProductionOrder
             // The image is scaled to the paper width minus 20 and keeps its aspect ratio, then 20
             // more is taken off the height. For example, paper width 850 and an image twice as
             // wide as high give 830 x 395, drawn 20 down.
-            float aa = Convert.ToSingle(pageImage.Height) / Convert.ToSingle(pageImage.Width);
-            float height = (int)(Convert.ToSingle(e.PageSettings.PrinterSettings.DefaultPageSettings.PaperSize.Width -20) * aa)-20;
-            e.Graphics.DrawImage(pageImage, new Rectangle(0, 20, e.PageSettings.PrinterSettings.DefaultPageSettings.PaperSize.Width-20, (int)height), new Rectangle(0, 0, pageImage.Width, pageImage.Height), GraphicsUnit.Pixel);
+            float rate = Convert.ToSingle(pageImage.Height) / Convert.ToSingle(pageImage.Width);
+            int height = (int)(Convert.ToSingle(e.PageSettings.PrinterSettings.DefaultPageSettings.PaperSize.Width -20) * rate)-20;
+            e.Graphics.DrawImage(pageImage, new Rectangle(0, 20, e.PageSettings.PrinterSettings.DefaultPageSettings.PaperSize.Width-20, height), new Rectangle(0, 0, pageImage.Width, pageImage.Height), GraphicsUnit.Pixel);
             pageImage.Dispose();
 
                 m_currentPageIndex++;

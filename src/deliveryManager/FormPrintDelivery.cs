@@ -151,7 +151,7 @@ namespace ellanix.deliveryManager
             using (var dbContext = new WeltaDexEntities())
             {
                 //加载 订单数据
-                string sql1 = string.Format("select * from WeltaDex.delivery where id=(select max(id) from WeltaDex.delivery )  ;" );
+                string sql1 = "select * from WeltaDex.delivery where id=(select max(id) from WeltaDex.delivery )  ;";
                 delivery curDelivery = dbContext.Database.SqlQuery<delivery>(sql1).FirstOrDefault();
                 if (curDelivery==null)
                 {
