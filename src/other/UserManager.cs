@@ -52,17 +52,17 @@ namespace ellanix.other
             using (WeltaDexEntities ent = new WeltaDexEntities())
             {
 
-                    IList<user> deptList = (from c in ent.users select c).ToList();
+                    IList<user> userList = ent.users.ToList();
 
-                    foreach (user dep in deptList.Select(x=>x))
+                    foreach (user row in userList)
                     {
-                        if (!this.theuser.ContainsKey(dep.userNumber))
+                        if (!this.theuser.ContainsKey(row.userNumber))
                         {
-                            this.theuser.Add(dep.userNumber, dep.userName);
+                            this.theuser.Add(row.userNumber, row.userName);
 
                             TreeNode tn = new TreeNode();
-                            tn.Name = dep.userNumber;
-                            tn.Text = dep.userName;
+                            tn.Name = row.userNumber;
+                            tn.Text = row.userName;
 
                             this.treeViewUser.Nodes[0].Nodes.Add(tn);
                            
@@ -98,16 +98,16 @@ namespace ellanix.other
                 {
                     this.TextBoxToCurUser();
 
-                    WeltaDexEntities MySql = new WeltaDexEntities();
+                    WeltaDexEntities db = new WeltaDexEntities();
 
-                    if (MySql.users.Where(x => x.userNumber == this.CurUser.userNumber).Count() > 0)
+                    if (db.users.Where(x => x.userNumber == this.CurUser.userNumber).Count() > 0)
                     {
                         MessageBox.Show("此編號用戶已存在，請重新輸入...");
                         return;
                     }
 
-                    MySql.users.Add(this.CurUser);
-                    MySql.SaveChanges();
+                    db.users.Add(this.CurUser);
+                    db.SaveChanges();
                     this.InitListViewUser();
                 }
                 else
@@ -165,9 +165,9 @@ namespace ellanix.other
             {
                 this.TextBoxToCurUser();
 
-                WeltaDexEntities MySql = new WeltaDexEntities();
+                WeltaDexEntities db = new WeltaDexEntities();
 
-                user tempuser = MySql.users.Where(x => x.userNumber == this.CurUser.userNumber).FirstOrDefault();
+                user tempuser = db.users.Where(x => x.userNumber == this.CurUser.userNumber).FirstOrDefault();
                 if (tempuser == null)
                 {
                     MessageBox.Show("此編號用戶不存在，請重新輸入...");
@@ -180,7 +180,7 @@ namespace ellanix.other
                     tempuser.pwd = CurUser.pwd;
                 }
 
-                MySql.SaveChanges();
+                db.SaveChanges();
 
                 this.treeViewUser.Nodes[0].Nodes[this.CurUser.userNumber].Text = this.maskedTextBoxUserName.Text;
 
@@ -200,17 +200,17 @@ namespace ellanix.other
             {
                 this.TextBoxToCurUser();
 
-                WeltaDexEntities MySql = new WeltaDexEntities();
+                WeltaDexEntities db = new WeltaDexEntities();
 
-                user tempuser = MySql.users.Where(x => x.userNumber == this.CurUser.userNumber).FirstOrDefault();
+                user tempuser = db.users.Where(x => x.userNumber == this.CurUser.userNumber).FirstOrDefault();
                 if (tempuser == null)
                 {
                     MessageBox.Show("此編號用戶不存在，請重新輸入...");
                     return;
                 }
 
-                MySql.users.Remove(tempuser);
-                MySql.SaveChanges();
+                db.users.Remove(tempuser);
+                db.SaveChanges();
 
                 this.theuser.Remove(this.CurUser.userNumber);
 
