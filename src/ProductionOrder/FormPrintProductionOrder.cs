@@ -53,7 +53,7 @@ namespace ellanix.ProductionOrder
             InitDataGridView1();
             using (var db = new WeltaDexEntities())
             {
-                string sql = string.Format("select * from WeltaDex.productionOrder where id=(select max(id) from WeltaDex.productionOrder );");
+                string sql = "select * from WeltaDex.productionOrder where id=(select max(id) from WeltaDex.productionOrder );";
                 productionOrder pro = db.Database.SqlQuery<productionOrder>(sql).FirstOrDefault();
                 // Reached only when the productionOrder table has no rows. The form then stays
                 // open with an empty preview and an empty DicModel.
