@@ -179,6 +179,9 @@ namespace ellanix.OrderManager
                     // The chosen model's sizes are loaded once and filtered in memory for every
                     // row.
                     List<modelSize> mModelSizes = context.modelSizes.Where(x => x.modelNumber == modelNumber).ToList();
+                    // The stored mappings are read once; those added for earlier batches of this
+                    // run join them in Local.
+                    context.abnormalModels.Load();
                     foreach (importList i in curImportListList)
                     {
                         int flag = 0;
@@ -311,7 +314,6 @@ namespace ellanix.OrderManager
                     curabnormalModel.sourDataModelNumber= sourOrderMainInfo.modelnumberStr;
                     curabnormalModel.okModelNumber= modelNumber;
                         // Stored mappings and those added for earlier batches of this run both count.
-                        context.abnormalModels.Load();
                         if (!context.abnormalModels.Local.Any(x => x.sourDataModelNumber == curabnormalModel.sourDataModelNumber && x.okModelNumber == curabnormalModel.okModelNumber && x.okModelSize == null))
                     {
                         context.abnormalModels.Add(curabnormalModel);
