@@ -61,7 +61,10 @@ namespace ellanix
         public void SerachDiag()
         {
             modelNumberStr = null;
-            new ModelSearchForm().ShowDialog();
+            using (ModelSearchForm searchForm = new ModelSearchForm())
+            {
+                searchForm.ShowDialog();
+            }
             if (string.IsNullOrEmpty(modelNumberStr))
             {
                 return;
